@@ -219,10 +219,9 @@ namespace melveLia.Math3D {
 				Point2D sumedvec = Point2D.Origin;
 				for ( int index = 0; index < count; index++ ) {
 					Point2D V = RotatePoint(sinF, cosF, fromPoints[index]);
-					Point2D PI = toPoints[index] - trans;
+					Point2D PI = toPoints[index] - center2;
 					sumedvec += V;
-					V -= center2;
-					PI -= center2;
+					V -= RotatePoint(sinF, cosF, center1);
 					denominator += V.LengthSquared;
 					numerator += PI.LengthSquared;
 				}
@@ -231,9 +230,9 @@ namespace melveLia.Math3D {
 				// translation is left as it was.
 				if ( denominator > float.Epsilon && numerator > float.Epsilon ) {
 
-					// Uniform scale as the square root of the ratio of the summed squared spreads.
-					// With both centroids at the origin and no rotation, targets spread twice as
-					// far give a numerator four times the denominator, so the scale is 2.
+					// Uniform scale as the square root of the ratio of the summed squared spreads,
+					// each taken about its own centroid. Targets spread twice as far give a
+					// numerator four times the denominator, so the scale is 2.
 					float scaleF = (float)Math.Sqrt(numerator / denominator);
 					scale.X = scale.Y = scaleF;
 

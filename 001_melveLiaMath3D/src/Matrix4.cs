@@ -1601,14 +1601,14 @@ namespace melveLia.Math3D
         }
 
         /// <summary>
-        /// Clones m and appends t and then its inverse, so v is left-multiplied first by t and then
-        /// by t.Inverse(). A t without an inverse makes Inverse throw.
+        /// Clones m, prepends t and appends its inverse, giving t⁻¹·m·t. For a translation t by p
+        /// this equals the Point3D overload with p. A t without an inverse makes Inverse throw.
         /// </summary>
         public static Matrix4 ShiftedOperation(Matrix4 m, Matrix4 t)
         {
             Matrix4 v = m.Clone();
 
-            v.Multiply(t, Matrix4Order.Append);
+            v.Multiply(t, Matrix4Order.Prepend);
             v.Multiply(t.Inverse(), Matrix4Order.Append);
 
             return v;
@@ -1848,12 +1848,11 @@ namespace melveLia.Math3D
 
         private string ValueToString(float value)
         {
-            // The custom format has four literal spaces before 0.000, so each number gets three
-            // decimals and leading padding; keeping only the last 8 characters gives a fixed
-            // column width. Example: 1.5 becomes "    1.500" and is cut to "   1.500". Values with
-            // more than four digits before the decimal point lose their leading digits, so 12345.5
-            // ends as "2345.500". The decimal separator follows the current culture.
-            string str = value.ToString("    0.000");
+            // Each number gets three decimals and is padded on the left, sign included, to 8
+            // characters; keeping only the last 8 gives a fixed column width. Example: 1.5 becomes
+            // "   1.500" and -1 becomes "  -1.000". Longer values lose their leading characters,
+            // so 12345.5 ends as "2345.500". The decimal separator follows the current culture.
+            string str = value.ToString("0.000").PadLeft(8);
             return str.Substring(str.Length - 8);
         }
 
@@ -2697,11 +2696,11 @@ namespace melveLia.Math3D
         }
         public static Matrix4 operator * (Matrix4 m, TransposePoint4D p)
         {
-            return (Matrix4)m.MultiplyPoint(p.X, p.Y, p.Z, p.Z, Matrix4Order.Append, true);
+            return (Matrix4)m.MultiplyPoint(p.X, p.Y, p.Z, p.W, Matrix4Order.Prepend, true);
         }
         public static TransposePoint4D operator * (TransposePoint4D p, Matrix4 m)
         {
-            return (TransposePoint4D)m.MultiplyPoint(p.X, p.Y, p.Z, p.Z, Matrix4Order.Append, true);
+            return (TransposePoint4D)m.MultiplyPoint(p.X, p.Y, p.Z, p.W, Matrix4Order.Append, true);
         }
         public static Matrix4 operator * (Point4D p, Matrix4 m)
         {

@@ -56,8 +56,8 @@ namespace melveLia.Math3D
 			/// </summary>
 			private Point3D mRotationTranslation;
 			/// <summary>
-			/// Cleared only by the RotationAnchor setter; the next read of RotationTranslation then
-			/// recomputes the offset.
+			/// Cleared by the RotationAnchor and EulerAngles setters; the next read of
+			/// RotationTranslation then recomputes the offset.
 			/// </summary>
 			private bool RotationTranslationValid;
 			private Point3D mRotationAnchor;
@@ -172,9 +172,10 @@ namespace melveLia.Math3D
 					Matrix.SetColumn(1, rot.GetColumn4D(1));
 					Matrix.SetColumn(2, rot.GetColumn4D(2));
 
-					// Translates, in Prepend order, by rot's translation part minus the old offset
-					// captured above.
-					Matrix.Translate(rot.T3D - translation, Matrix4Order.Prepend);
+					// rot's translation part is R·a − a, so the column becomes the old column minus
+					// the old offset plus the new offset a − R·a, which keeps the anchor fixed and
+					// the visible translation unchanged; the offset is then recomputed.
+					Matrix.Translate(-rot.T3D - translation, Matrix4Order.Append); RotationTranslationValid = false;
 				}
 			}
 			
@@ -597,11 +598,11 @@ namespace melveLia.Math3D
 			switch (order)
 			{
 				case Matrix4Order.Append:
-					// Places n between translations by the anchor and its negative, so n acts
-					// about the pivot rather than the origin.
-					matrix.Translate(RotationAnchor, Matrix4Order.Append);
-					matrix.Multiply(n, Matrix4Order.Append);
+					// Places n between translations by the negated anchor and the anchor, so n
+					// acts about the pivot rather than the origin.
 					matrix.Translate(-RotationAnchor, Matrix4Order.Append);
+					matrix.Multiply(n, Matrix4Order.Append);
+					matrix.Translate(RotationAnchor, Matrix4Order.Append);
 					break;
 				case Matrix4Order.Prepend:
 				// Any other order value is handled as Prepend.

@@ -377,9 +377,9 @@ namespace melveLia.Math3D
         {
             float dot = Dot(quatA, quatB);
 
-            // Expects dot within [-1,1], as it is for unit inputs; Math.Acos returns NaN outside
-            // that range.
-            double q = Math.Acos(dot);
+            // dot is clamped to [-1,1], since rounding can push it just outside, where Math.Acos
+            // returns NaN.
+            double q = Math.Acos(Math.Max(-1.0, Math.Min(1.0, dot)));
 
             // For (nearly) equal inputs sin q is close to 0, and the weights below divide by it,
             // so quatA is returned unchanged.
@@ -1017,7 +1017,7 @@ namespace melveLia.Math3D
         {
             float dot = Dot(this, rhs);
 
-            double angle = Math.Acos(dot);
+            double angle = Math.Acos(Math.Max(-1.0, Math.Min(1.0, dot)));
 
             return Math.Abs(angle) <= toleranceAngle;
         } //equals
