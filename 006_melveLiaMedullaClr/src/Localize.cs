@@ -25,9 +25,9 @@ namespace melveLia.pSystemClr
 		{
 			get
 			{
-				string name = CultureInfo.CurrentUICulture.Name ?? "";
-				int dash = name.LastIndexOf( '-' );
-				return ( dash < 0 ) ? "" : name.Substring( dash + 1 );
+				CultureInfo culture = CultureInfo.CurrentUICulture;
+				int dash = culture.Name.LastIndexOf( '-' );
+				return ( culture.IsNeutralCulture || dash < 0 ) ? "" : culture.Name.Substring( dash + 1 );
 			}
 		}
 
