@@ -268,7 +268,8 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			{
 				if ( CaretClip != null )
 				{
-					CaretClip.SetCutInOut( CaretMediaProperty.MediaCutInTimeCode, CaretMediaProperty.MediaCutOutTimeCode );
+					CaretClip.SetCutInOut( CaretMediaProperty.MediaCutInEnabled ? CaretMediaProperty.MediaCutInTimeCode : TimeCode.Disabled,
+										   CaretMediaProperty.MediaCutOutEnabled ? CaretMediaProperty.MediaCutOutTimeCode : TimeCode.Disabled );
 				}
 			}
 		}
@@ -484,6 +485,24 @@ namespace melveLia.MedullaClr.MediaClr.Service
 		}
 
 
+		bool mAllowIdenticalFileNames = false;
+		[ Description( "Eine Datei kann mehrfach als Clip in \"BinClips\" stehen." ) ]
+		[ Category( "Customize" ) ]
+		[ DefaultValue( typeof( bool ), "false" ) ]
+		public bool AllowIdenticalFileNames
+		{
+			get
+			{
+				return mAllowIdenticalFileNames;
+			}
+
+			set
+			{
+				mAllowIdenticalFileNames = value;
+			}
+		}
+
+
 		void InstallBinClipHandler( MediaClip clip )
 		{
 			clip.SelectedChanged	+= new EventHandler( BinClip_SelectedChanged );
@@ -594,7 +613,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 				clip.Selected = true;
 		}
 
-		void PerformUpdateCaretMedia()
+		public void PerformUpdateCaretMedia()
 		{
 			// Update MedieService/MediaProperty //
 			if ( CaretClip == null )
@@ -611,9 +630,18 @@ namespace melveLia.MedullaClr.MediaClr.Service
 					if ( CaretMediaService.Media == null ||
 						 CaretClip.FileName != CaretMediaService.Media.Path )
 					{
-						if ( ! File.Exists( CaretClip.FileName ) )
+						if ( ! File.Exists( CaretClip.FileName ) && ! Directory.Exists( CaretClip.FileName ) )
 						{
 							CaretClip.Status = MediaClip.StatusType.Offline;
+							try
+							{
+								DisableNotifyCount++;
+								CaretMediaService.Close();
+							}
+							finally
+							{
+								DisableNotifyCount--;
+							}
 						}
 						else
 						{
@@ -665,7 +693,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 		/// </summary>
 		private void PrivateAddMedia(string fileName, bool select, bool setCaret, ref bool binModified, ref bool selectedModified, ref bool caretModified )
 		{
-			MediaClip clip = BinClips.FindByFileName( fileName );
+			MediaClip clip = AllowIdenticalFileNames ? null : BinClips.FindByFileName( fileName );
 			if ( clip == null )
 			{
 				clip = new MediaClip( fileName );

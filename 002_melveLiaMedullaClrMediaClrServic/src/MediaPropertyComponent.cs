@@ -269,6 +269,15 @@ namespace melveLia.MedullaClr.MediaClr.Service
 		}
 
 		/// <summary>
+		/// The bin whose caret clip this component shows; a stored link only.
+		/// </summary>
+		[Category("Linking"), DefaultValue(typeof(MediaBinComponent), "null")]
+		public MediaBinComponent MediaBin {
+			get;
+			set;
+		}
+
+		/// <summary>
 		/// Periodic ticks refresh properties without the cut range and position clamping, which
 		/// only runs after a media change.
 		/// </summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.ComponentModel;
 using System.IO;
@@ -350,7 +351,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 					errorText = Localize.Dialog_CodecsNotInstalled_2556C00438DF448CAB9716ECA5798DBC;
 					errorExtension = ErrorExtensionType.NoCodec;
 				}
-				else if (File.Exists(path)) {
+				else if (File.Exists(path) || Directory.Exists(path)) {
 				 	errorText = Localize.Dialog_CouldNotDecodeMedia_123B0C02EB124D489121E83E17B1F9FA;
 					errorText = errorText + "\n\n" + path;
 				}
@@ -375,7 +376,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			// A missing file is reported as Offline without trying to open it; every other failure
 			// is reported as Error.
 			MediaClip.StatusType ret = MediaClip.StatusType.Error;
-			if (!File.Exists(fileName)) 
+			if (!File.Exists(fileName) && !Directory.Exists(fileName)) 
 				ret = MediaClip.StatusType.Offline;
 			else if (OpenFromPath(fileName)) 
 				ret = MediaClip.StatusType.Ready;
@@ -410,6 +411,58 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			}
 
 			return false;
+		}
+
+		private static readonly string[] ImageSequenceExtensions = { ".bmp", ".gif", ".jpeg", ".jpg", ".png", ".tif", ".tiff" };
+
+		/// <summary>
+		/// "folder|stem|extension" of a numbered image such as "/s/img_001.png", else null.
+		/// </summary>
+		private static string ImageSequenceKeyOf(string fileName)
+		{
+			string ext = Path.GetExtension(fileName).ToLowerInvariant();
+			string name = Path.GetFileNameWithoutExtension(fileName);
+			string stem = name.TrimEnd('0','1','2','3','4','5','6','7','8','9');
+			if ((stem.Length == name.Length) || (Array.IndexOf(ImageSequenceExtensions, ext) < 0)) {
+				return null;
+			}
+			return Path.GetDirectoryName(fileName) + "|" + stem + "|" + ext;
+		}
+
+		/// <summary>
+		/// With <paramref name="collapse"/>, two or more numbered images of one folder (same stem and
+		/// extension) become that folder's path, once, at the place of the first; an image folder
+		/// opens as a sequence. Other names keep their order. Without it a copy is returned.
+		/// </summary>
+		public static string[] ConvertImageSequenceFileNames(string[] fileNames, bool collapse)
+		{
+			if (fileNames == null) {
+				return new string[0];
+			}
+			if (!collapse) {
+				return (string[])fileNames.Clone();
+			}
+			Dictionary<string, int> frameCount = new Dictionary<string, int>();
+			foreach (string fileName in fileNames) {
+				string key = ImageSequenceKeyOf(fileName);
+				if (key != null) {
+					int count;
+					frameCount.TryGetValue(key, out count);
+					frameCount[key] = count + 1;
+				}
+			}
+			List<string> result = new List<string>();
+			HashSet<string> folders = new HashSet<string>();
+			foreach (string fileName in fileNames) {
+				string key = ImageSequenceKeyOf(fileName);
+				if ((key == null) || (frameCount[key] < 2)) {
+					result.Add(fileName);
+				}
+				else if (folders.Add(Path.GetDirectoryName(fileName))) {
+					result.Add(Path.GetDirectoryName(fileName));
+				}
+			}
+			return result.ToArray();
 		}
   	    
   	    

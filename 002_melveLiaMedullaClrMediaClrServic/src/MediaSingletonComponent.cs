@@ -174,6 +174,29 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			}
 		}
 
+		TimeMeasureType mTimeMeasure = TimeMeasureType.TimeCodes;
+		[Category( "Customize" )]
+		[Description("Einheit, in der Zeiten angezeigt werden" )]
+		[DefaultValue( typeof( TimeMeasureType ), "TimeCodes" )]
+		public TimeMeasureType TimeMeasure
+		{
+			get
+			{
+				return mTimeMeasure;
+			}
+
+			set
+			{
+				if ( mTimeMeasure != value )
+				{
+					mTimeMeasure = value;
+
+					if ( Initialized && DisableNotifyCount == 0 )
+						OnPropertyChanged( EventArgs.Empty );
+				}
+			}
+		}
+
 		#endregion	// Component - Properties //
 
 
