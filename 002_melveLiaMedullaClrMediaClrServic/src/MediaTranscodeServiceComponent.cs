@@ -643,6 +643,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			Raise( BeginTranscoding );
 
 			MediaClipMonolithicTranscoder monolithicTranscoder = null;
+			MediaClip combinedClip = null;
 			bool monolithicFinished = false;
 			try
 			{
@@ -660,14 +661,18 @@ namespace melveLia.MedullaClr.MediaClr.Service
 					Directory.CreateDirectory( TargetDirectoryPath );
 
 				for ( int i = 0; i < sourceClips.Count && ! StopRequested; i++ )
-					TranscodeClip( sourceClips[ i ], i, sourceClips.Count, targetPath, settings, monolithicTranscoder, targetBin );
+				{
+					MediaClip targetClip = TranscodeClip( sourceClips[ i ], i, sourceClips.Count, targetPath, settings, monolithicTranscoder, targetBin );
+					combinedClip = combinedClip ?? targetClip;
+				}
 
 				if ( monolithicTranscoder != null && ! StopRequested )
 				{
 					monolithicTranscoder.Finish();
 					monolithicFinished = true;
+					// The combined file enters the target bin as the first clip's target, linked to its source.
 					if ( targetBin != null )
-						targetBin.BinClips.Add( new MediaClip( targetPath ) );
+						targetBin.BinClips.Add( combinedClip ?? new MediaClip( targetPath ) );
 				}
 			}
 			finally
@@ -741,20 +746,23 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			return Path.Combine( folder, name + VideoContainerFormat );
 		}
 
-		void TranscodeClip( MediaClip sourceClip, int index, int count, string targetPath, MediaTranscodeSettings settings,
+		/// <summary>
+		/// Transcodes one clip; returns its target clip when it was written.
+		/// </summary>
+		MediaClip TranscodeClip( MediaClip sourceClip, int index, int count, string targetPath, MediaTranscodeSettings settings,
 							MediaClipMonolithicTranscoder monolithicTranscoder, MediaBinComponent targetBin )
 		{
 			bool singleFile = WriteOutputFile && monolithicTranscoder == null;
 			string targetFileName = ( monolithicTranscoder != null ) ? targetPath : TargetFileNameOf( sourceClip );
 			if ( Path.GetFullPath( targetFileName ) == Path.GetFullPath( sourceClip.FileName ) )
-				return;
+				return null;
 
 			if ( singleFile && File.Exists( targetFileName ) )
 			{
 				if ( AskDeleteFile &&
 					 MessageBox.Show( Localize.Dialog_OverwriteFile_4DD86998496749E0A80E8F0AADFE416E + "\n\n" + targetFileName,
 									  Localize.Title_Information_58C9BE9A8F304891AFA16494DC05C8D8, MessageBoxButtons.YesNo, MessageBoxIcon.Question ) != DialogResult.Yes )
-					return;
+					return null;
 				File.Delete( targetFileName );
 			}
 
@@ -790,7 +798,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			MediaClipTranscoderExtraAction preAction = e.PreAction;
 			MediaClipTranscoder transcoder = e.Transcoder;
 			if ( preAction == null && transcoder == null )
-				return;
+				return null;
 
 			int steps = ( ( preAction != null ) ? 1 : 0 ) + ( ( transcoder != null && WriteOutputFile ) ? 1 : 0 );
 			bool transcoderRunning = false;
@@ -823,10 +831,10 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			}
 
 			if ( StopRequested )
-				return;
+				return null;
 			ReportProgress( index, count, steps, steps, 0f, 0f );
 			if ( ! WriteOutputFile )
-				return;
+				return null;
 
 			if ( singleFile && UseSourceFileDateStamp && File.Exists( targetFileName ) )
 			{
@@ -842,6 +850,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 				FinishedClipTranscoder( this, new FinishedClipTranscoderEventArgs( sourceClip, targetClip ) );
 			if ( ExportBinService != null )
 				ExportBinService.TranscodeFinished( sourceClip, targetClip );
+			return targetClip;
 		}
 
 		void RunPreAction( MediaClipTranscoderExtraAction preAction, int index, int count, int steps )

@@ -82,6 +82,7 @@ namespace tests.MediaServices {
 			Assert.Same(handedIn[0], handedIn[1]);
 			Assert.Equal("14 frames 32x24", Rig.Describe(all));
 			Assert.Equal(all, Assert.Single(rig.Target.BinClips).FileName);
+			Assert.False(rig.ExportBin.TranscodeRequired(rig.Target.BinClips[0], null));
 		}
 
 		[Fact]
