@@ -192,7 +192,7 @@ using melveLia.pSystemClr.ContainerClr;
 			else {
 				Overlay ol = new melveLia.MedullaClr.MediaClr.FormControls.FrameViewControl.Overlay(mMediaService.ErrorText, StyleType.Error);
 				
-				if(mMediaService.ErrorExtension == MediaServiceComponent.ErrorExtensionType.InstallCodecs) {
+				if(mMediaService.ErrorExtension == MediaServiceComponent.ErrorExtensionType.NoCodec) {
 					ol.Click+= new EventHandler(OverlayClick_InstallRecommendedCodecs);
 				}
 				this.CurrentOverlay = ol;
@@ -2444,6 +2444,9 @@ using melveLia.pSystemClr.ContainerClr;
 					}
 				}
 			}
+			else if(e.Data.GetDataPresent(typeof(DragValueSetData))) {
+				e.Effect = OnExtraDrag(ExtraDragOver, e);
+			}
 		}
 		
 		private void View_DragDrop(object sender, DragEventArgs e)
@@ -2460,6 +2463,39 @@ using melveLia.pSystemClr.ContainerClr;
 				// Only files that pass the check are added. An empty list can still be passed.
 				MediaBinService.AddMediaRange(loadable);
 			}
+			else if(e.Data.GetDataPresent(typeof(DragValueSetData))) {
+				e.Effect = OnExtraDrag(ExtraDragDrop, e);
+			}
+		}
+		
+		/// <summary>
+		/// Raised while a value, not a file list, is dragged over the view; the handler sets the effect.
+		/// </summary>
+		public event EventHandler<DragValueEventArgs> ExtraDragOver;
+		
+		/// <summary>
+		/// Raised when a value, not a file list, is dropped on the view.
+		/// </summary>
+		public event EventHandler<DragValueEventArgs> ExtraDragDrop;
+		
+		private DragDropEffects OnExtraDrag(EventHandler<DragValueEventArgs> handler, DragEventArgs e)
+		{
+			DragValueEventArgs args = new DragValueEventArgs((DragValueSetData)e.Data.GetData(typeof(DragValueSetData)));
+			if(handler != null)
+				handler(this, args);
+			return args.Effect;
+		}
+		
+		public class DragValueEventArgs : EventArgs {
+			public DragValueEventArgs(DragValueSetData data)
+			{
+				Data = data;
+				Effect = DragDropEffects.None;
+			}
+			
+			public DragValueSetData Data { get; private set; }
+			
+			public DragDropEffects Effect { get; set; }
 		}
 		
 		private void Editors_Modifiled(object sender, EventArgs e)

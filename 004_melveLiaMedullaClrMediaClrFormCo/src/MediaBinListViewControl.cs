@@ -329,6 +329,47 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
             }
         }
 
+        private bool mAllowRename = false;
+
+        /// <summary>
+        /// True and not ReadOnly: the name cell can be edited, which renames the clip's file within its
+        /// folder.
+        /// </summary>
+        [System.ComponentModel.Category("PStyle")]
+        [DefaultValue(typeof(bool), "false")]
+        public bool AllowRename
+        {
+            get
+            {
+                return mAllowRename;
+            }
+            set
+            {
+                if (mAllowRename != value)
+                {
+                    mAllowRename = value;
+                    mListView.LabelEdit = value;
+                    if (value)
+                    {
+                        mListView.BeforeLabelEdit += new LabelEditEventHandler(listView_BeforeLabelEdit);
+                        mListView.AfterLabelEdit += new LabelEditEventHandler(listView_AfterLabelEdit);
+                    }
+                    else
+                    {
+                        mListView.BeforeLabelEdit -= new LabelEditEventHandler(listView_BeforeLabelEdit);
+                        mListView.AfterLabelEdit -= new LabelEditEventHandler(listView_AfterLabelEdit);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Stopped before the list deletes, renames or adds clips.
+        /// </summary>
+        [System.ComponentModel.Category("Linking")]
+        [DefaultValue(typeof(MediaPlaybackComponent), "null")]
+        public MediaPlaybackComponent MediaPlayback { get; set; }
+
         [System.ComponentModel.Category("PStyle")]
         [Description("Z.B. für einen nicht mehr gültigen Target-Clip")]
         [DefaultValue(typeof(System.Drawing.Color), "Gray")]
@@ -510,7 +551,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
         /// </summary>
         private void ApplyStyleLVI(ListViewItem lvi, MediaClip clip)
         {
-            if (clip.Status == MediaClip.StatusType.Missing)
+            if (clip.Status == MediaClip.StatusType.Offline)
             {
                 lvi.Font = new Font(this.Font, FontStyle.Italic);
             }
@@ -648,12 +689,12 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
             DisableNotifyCount++;
             if (BinClips != null)
             {
-                IMediaClipCollection clcol = SelectedClips;
+                RedrawItems();
             }
             DisableNotifyCount--;
         }
 
-        private void UpdateListViewCaret()
+        internal void UpdateListViewCaret()
         {
             DisableNotifyCount++;
             if (BinClips != null)
@@ -703,7 +744,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
             }
         }
 
-        private void RedrawItems()
+        internal void RedrawItems()
         {
             // This guard avoids calling RedrawItems with an end index of -1 when the list is
             // empty.
@@ -723,14 +764,17 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
             return result;
         }
 
-        private void PerformDelete()
+        internal void PerformDelete()
         {
+            StopPlayback();
             // The counter is raised so that BinClipsChanged, CaretClipChanged and similar events
             // raised by the removal and by the caret change are ignored. The list is then resized
-            // once, by UpdateListViewItems below, instead of from each notification.
+            // once, by UpdateListViewItems, instead of from each notification; before the new
+            // selection is set, since a resize may clear it.
             DisableNotifyCount++;
             mListView.BeginUpdate();
             BinClips.RemoveRange(GetLVSelectedClips());
+            UpdateListViewItems();
             mListView.SelectedIndices.Clear();
             // After a delete, the last remaining clip becomes both the list selection and the
             // caret. For example, with 5 clips and 2 of them deleted, index 2 is selected. When
@@ -740,9 +784,52 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                 mListView.SelectedIndices.Add(BinClips.Count - 1);
                 CaretClip = BinClips[BinClips.Count - 1];
             }
-            UpdateListViewItems();
             mListView.EndUpdate();
             DisableNotifyCount--;
+        }
+
+        private void StopPlayback()
+        {
+            if (MediaPlayback != null)
+            {
+                MediaPlayback.Stop();
+            }
+        }
+
+        private void listView_BeforeLabelEdit(object sender, LabelEditEventArgs e)
+        {
+            e.CancelEdit = ReadOnly || (BinClips == null);
+        }
+
+        /// <summary>
+        /// An empty, unchanged or unusable name, one that already exists in the folder, or a clip whose
+        /// file is missing cancels the edit. Otherwise the file (or sequence folder) is renamed and the clip takes the new path.
+        /// </summary>
+        private void listView_AfterLabelEdit(object sender, LabelEditEventArgs e)
+        {
+            e.CancelEdit = true;
+            if (ReadOnly || (BinClips == null) || string.IsNullOrEmpty(e.Label) || (e.Label.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0))
+            {
+                return;
+            }
+            MediaClip clip = BinClips[e.Item];
+            string newFileName = Path.Combine(Path.GetDirectoryName(clip.FileName), e.Label);
+            bool isFolder = Directory.Exists(clip.FileName);
+            if ((e.Label == Path.GetFileName(clip.FileName)) || File.Exists(newFileName) || Directory.Exists(newFileName) || (!isFolder && !File.Exists(clip.FileName)))
+            {
+                return;
+            }
+            StopPlayback();
+            if (isFolder)
+            {
+                Directory.Move(clip.FileName, newFileName);
+            }
+            else
+            {
+                File.Move(clip.FileName, newFileName);
+            }
+            clip.FileName = newFileName;
+            e.CancelEdit = false;
         }
 
         /// <summary>
@@ -840,6 +927,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                         canLoadFiles.Add(filename);
                     }
                 }
+                StopPlayback();
                 MediaBinService.AddMediaRange(canLoadFiles);
             }
         }
