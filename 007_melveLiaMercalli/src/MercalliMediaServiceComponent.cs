@@ -7,6 +7,7 @@ using System.Text;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using melveLia.MedullaClr.MediaClr;
+using melveLia.MedullaClr.MediaClr.FormControls;
 using melveLia.MedullaClr.MediaClr.Service;
 using melveLia.pVideoDeshake;
 
@@ -175,6 +176,13 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 		[ Category( "Linking" ) ]
 		[ DefaultValue( typeof( MediaExportBinServiceComponent ), "null" ) ]
 		public MediaExportBinServiceComponent ExportBinService { get; set; }
+
+		/// <summary>
+		/// The source bin's list, redrawn when an export identity changes (its rows show the export state).
+		/// </summary>
+		[ Category( "Linking" ) ]
+		[ DefaultValue( typeof( MediaBinListViewControl ), "null" ) ]
+		public MediaBinListViewControl SourceBinListView { get; set; }
 
 		void MediaService_MediaChanged( object sender, EventArgs e )
 		{
@@ -904,6 +912,8 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			if ( unit.Analysis != null )
 				text.AppendFormat( ";Analysed={0}+{1}", unit.Analysis.FirstFrame, unit.Analysis.FrameCount );
 			ExportBinService.SetExportIdentity( clip.GID, Encoding.UTF8.GetBytes( text.ToString() ), text.ToString() );
+			if ( SourceBinListView != null )
+				SourceBinListView.Invalidate( true );
 		}
 
 		void PublishIdentity()
