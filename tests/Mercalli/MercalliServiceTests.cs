@@ -191,21 +191,26 @@ namespace tests.Mercalli {
 		}
 
 		[Fact]
-		public void SettingsChangesRaiseSettingsChangedAndTheRollingShutterModeAsksForAnalysis() {
+		public void SettingChangesRaiseSettingsChangedAndTheRangeOrRollingShutterModeAsksForAnalysis() {
 			rig.Source.AddMedia(shake);
+			rig.Property.SetCutInOut(new TimeCode(0, 1, 25), new TimeCode(10, 1, 25));
 			Analyse();
 			int identities = 0;
 			rig.ExportBin.TranscodeRequiredChanged += (s, e) => identities++;
 			log.Clear();
+			service.ApplyPreset(new Dictionary<SettingsOption, double> { { SettingsOption.PanShotSmoothing, 80 } });
 			service.SetOption(SettingsOption.PanShotSmoothing, 120);
 			service.SetOption(SettingsOption.PanShotSmoothing, 100);
-			Assert.Equal(new[] { "SettingsChanged" }, log);
-			Assert.Equal(1, identities);
-
-			service.RollingShutterMode = MercalliParam.RollingShutter_Off;
-			Assert.Equal(new[] { "SettingsChanged", "AnalysisRequired True", "SettingsChanged" }, log);
-			Assert.True(service.ProcessingRenderEnabled);
+			Assert.Equal(new[] { "SettingsChanged", "SettingsChanged" }, log);
 			Assert.Equal(2, identities);
+
+			rig.Property.SetCutInOut(new TimeCode(0, 1, 25), new TimeCode(15, 1, 25));
+			rig.Property.SetCutInOut(new TimeCode(0, 1, 25), new TimeCode(10, 1, 25));
+			identities = 0;
+			service.RollingShutterMode = MercalliParam.RollingShutter_Off;
+			Assert.Equal(new[] { "SettingsChanged", "SettingsChanged", "AnalysisRequired True", "AnalysisRequired False", "AnalysisRequired True", "SettingsChanged" }, log);
+			Assert.True(service.ProcessingRenderEnabled);
+			Assert.Equal(1, identities);
 		}
 
 		[Fact]
