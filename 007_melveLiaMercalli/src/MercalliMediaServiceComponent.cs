@@ -230,14 +230,12 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 		/// Badge in the top-left corner of the source half of split views.
 		/// </summary>
 		[ Category( "Customize" ) ]
-		[ DefaultValue( typeof( Image ), "null" ) ]
 		public Image SourceDecoImage { get; set; }
 
 		/// <summary>
 		/// Badge in the top-left corner of the result half of split views.
 		/// </summary>
 		[ Category( "Customize" ) ]
-		[ DefaultValue( typeof( Image ), "null" ) ]
 		public Image TargetDecoImage { get; set; }
 
 		[ Category( "Text" ) ]
