@@ -708,9 +708,9 @@ namespace MercalliProfApplication
             this.mediaBinSourceListView.MediaBinService = this.mediaBinSource;
             this.mediaBinSourceListView.MediaPlayback = this.mediaPlayback;
             this.mediaBinSourceListView.Name = "mediaBinSourceListView";
-            this.mediaBinSourceListView.Selecting = melveLia.MedullaClr.MediaClr.FormControls.MediaBinListViewSelecting.Down;
+            this.mediaBinSourceListView.Selecting = melveLia.MedullaClr.MediaClr.FormControls.MediaBinListViewSelecting.Checkbox;
             this.mediaBinSourceListView.Size = new System.Drawing.Size(279, 575);
-            this.mediaBinSourceListView.Style = melveLia.MedullaClr.MediaClr.FormControls.MediaBinListViewStyle.Input;
+            this.mediaBinSourceListView.Style = melveLia.MedullaClr.MediaClr.FormControls.MediaBinListViewStyle.TranscodeSource;
             this.mediaBinSourceListView.TabIndex = 0;
             this.mediaBinSourceListView.DoubleClick += new System.EventHandler(this.mediaBinSourceListView_DoubleClick);
             // 
@@ -1981,7 +1981,7 @@ namespace MercalliProfApplication
             // mediaBinTargetListView
             // 
             this.mediaBinTargetListView.BackColor = global::System.Drawing.Color.DimGray;
-            this.mediaBinTargetListView.ClipsLinkedTo = melveLia.MedullaClr.MediaClr.FormControls.MediaBinListViewControl.BinClipLinking.CutTrimmedClipFrames;
+            this.mediaBinTargetListView.ClipsLinkedTo = melveLia.MedullaClr.MediaClr.FormControls.MediaBinListViewControl.BinClipLinking.AutoTargetClips;
             this.mediaBinTargetListView.Dock = System.Windows.Forms.DockStyle.Fill;
             this.mediaBinTargetListView.ExportBinService = this.mediaExportBinService;
             this.mediaBinTargetListView.ForeColor = global::System.Drawing.Color.WhiteSmoke;
@@ -1989,7 +1989,7 @@ namespace MercalliProfApplication
             this.mediaBinTargetListView.Location = new System.Drawing.Point(0, 0);
             this.mediaBinTargetListView.Name = "mediaBinTargetListView";
             this.mediaBinTargetListView.Size = new System.Drawing.Size(288, 556);
-            this.mediaBinTargetListView.Style = melveLia.MedullaClr.MediaClr.FormControls.MediaBinListViewStyle.Output;
+            this.mediaBinTargetListView.Style = melveLia.MedullaClr.MediaClr.FormControls.MediaBinListViewStyle.TranscodeTarget;
             this.mediaBinTargetListView.TabIndex = 0;
             this.mediaBinTargetListView.DoubleClick += new System.EventHandler(this.mediaBinTargetListView_DoubleClick);
             // 

@@ -9,10 +9,8 @@ using ComponentFactory.Krypton.Navigator;
 using ComponentFactory.Krypton.Workspace;
 
 using melveLia;
-using melveLia.Medulla.SDK.Task.ClrServices;
+using melveLia.pApplication;
 
-using melveLia.UI.Krypton;
-using melveLia.Controls;
 
 using melveLia.MedullaClr.MediaClr;
 using melveLia.MedullaClr.MediaClr.Krypton;

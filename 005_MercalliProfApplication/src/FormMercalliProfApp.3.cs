@@ -18,10 +18,9 @@ using melveLia.MedullaClr.MediaClr.Krypton;
 using melveLia.pApplication;
 using System.Reflection;
 using System.Runtime.InteropServices;
-using melveLia.pProject.DotNetClr.Form20;
 using melveLia.pProject;
 using melveLia;
-using melveLia.MedullaClr.MediaClr.Krypton.Dialog;
+using melveLia.MedullaClr.MediaClr;
 
 namespace MercalliProfApplication
 {
@@ -88,17 +87,17 @@ namespace MercalliProfApplication
             {
                 // disable Updates to avoid nasty notify-chains
                 DisableNotifyCount++;
-                // Combo index order is 0 fast, 1 medium, 2 high; any profile not listed falls back
+                // Combo index order is 0 high, 1 medium, 2 low; any profile not listed falls back
                 // to medium.
                 switch (mediaTranscodeService.Profile)
                 {
-                    case MediaTranscodeProfile.HighQuality:
+                    case MediaTranscodeProfile.Low:
                         exportQualityRibbonGroupComboBox.SelectedIndex = 2;
                         break;
-                    case MediaTranscodeProfile.FastConvert:
+                    case MediaTranscodeProfile.High:
                         exportQualityRibbonGroupComboBox.SelectedIndex = 0;
                         break;
-                    case MediaTranscodeProfile.MediumQuality:
+                    case MediaTranscodeProfile.Medium:
                     default:
                         exportQualityRibbonGroupComboBox.SelectedIndex = 1;
                         break;
@@ -166,7 +165,7 @@ namespace MercalliProfApplication
                     // Files)"; zero would also read plural.
                     startExportRibbonGroupButton.TextLine2 = String.Format("({0} {1})",
                         mediaTranscodeService.TranscodeRequiredClipCount,
-                        mediaTranscodeService.TranscodeRequiredClipCount < 2? Localize.Standard_File: Localize.Standard_Files);
+                        mediaTranscodeService.TranscodeRequiredClipCount < 2? Localize.Standard_File_0C425A44CFE648869E04074431CCF19E: Localize.Standard_Files_743DB78C3F994DCE91AF3F2D7D4D6C89);
                 }
                 else
                 {
@@ -353,11 +352,11 @@ namespace MercalliProfApplication
             string vidFormatText = mercalliMediaService.VideoFormatText;
             if (String.IsNullOrEmpty(vidFormatText))
             {
-                videoFormatToolStripStatusLabel.Text = Localize.Status_NoVideoLoaded;
+                videoFormatToolStripStatusLabel.Text = Localize.Status_NoVideoLoaded_8BD35B60657D487D9BDCC8F10FE68332;
             }
             else
             {
-                videoFormatToolStripStatusLabel.Text = Localize.Status_Video + ": " + vidFormatText;
+                videoFormatToolStripStatusLabel.Text = Localize.Status_Video_60FC82C9018647CDABE68F0E2D490F1B + ": " + vidFormatText;
             }
         }
 
@@ -394,7 +393,7 @@ namespace MercalliProfApplication
                 rangeToolStripStatusLabel.Visible = true;
                 rangeToolStripStatusLabel.Text =
                     String.Format("{0}: {1} {2} {3} : {4}", 
-                    Localize.Status_Range, cutInText, Localize.Status_RangeTo, cutOutText, cutInOutDurationText); ;
+                    Localize.Status_Range_2B65AA649A0C40B78336AC0E73AB6C3E, cutInText, Localize.Status_RangeTo_4428D15E872441BD98C6464393C761F9, cutOutText, cutInOutDurationText); ;
             }
         }
 
@@ -424,7 +423,7 @@ namespace MercalliProfApplication
             else 
             if (!mediaBinSource.CaretClip.Selected)
             {
-                exportStatStripStatusLabel.Text = Localize.Status_ExportDeactivated;
+                exportStatStripStatusLabel.Text = Localize.Status_ExportDeactivated_93E019B0A29940E289418767A5D2B52A;
             }
             else 
             if (!this.mediaExportBinService.TranscodeRequired(mediaBinSource.CaretClip, null))
@@ -433,7 +432,7 @@ namespace MercalliProfApplication
             }
             else
             {
-                exportStatStripStatusLabel.Text = Localize.Status_Modified;
+                exportStatStripStatusLabel.Text = Localize.Status_Modified_0483A9F59D204D59B9B7CEFBE7DBCCAD;
             }
         }
 
@@ -535,8 +534,8 @@ namespace MercalliProfApplication
         private void PerformExport()
         {
             String targetPath = null;
-            string errTitle = Localize.Title_Information;
-            string errCaption = Localize.Dialog_CodecsNotInstalled;
+            string errTitle = Localize.Title_Information_58C9BE9A8F304891AFA16494DC05C8D8;
+            string errCaption = Localize.Dialog_CodecsNotInstalled_2556C00438DF448CAB9716ECA5798DBC;
 
             mediaPlayback.Stop();
             // The target bin is emptied before each export, so the exported-media form lists only
@@ -612,9 +611,9 @@ namespace MercalliProfApplication
                     // running one.
                     if (updateCheck.Data.Version > currentVersion)
                     {
-                        this.mUpdateAvailableButtonSpecAny.Text = "" + Localize.Title_UpdateAvailable + " " + updateCheck.Data.Version.ToString();
-                        ToolStripMenuItem historyItem = new ToolStripMenuItem(Localize.Button_VersionHistory);
-                        ToolStripMenuItem setupItem = new ToolStripMenuItem(Localize.Button_DownloadInstaller);
+                        this.mUpdateAvailableButtonSpecAny.Text = "" + Localize.Title_UpdateAvailable_7E38B9E2EA8149ABA83D7F6ADBBF6A15 + " " + updateCheck.Data.Version.ToString();
+                        ToolStripMenuItem historyItem = new ToolStripMenuItem(Localize.Button_VersionHistory_158D4807DC464998B876C26C82F2644F);
+                        ToolStripMenuItem setupItem = new ToolStripMenuItem(Localize.Button_DownloadInstaller_E9F4F42113CE4A94945437A309AF8D07);
                         historyItem.Image = Properties.Resources.information16;
                         setupItem.Image = Properties.Resources.Setup16;
 
@@ -648,7 +647,7 @@ namespace MercalliProfApplication
 
         private void OpenFrameViewNoMediaOverlay()
         {
-            string text = Localize.Button_DropMediaOrClick;
+            string text = Localize.Button_DropMediaOrClick_83B0D10AABEE4F788691103538F0BE36;
             // The localized text holds comment and button text split by a newline or a bar; "?!?"
             // stays if a part is absent.
             string[] texts = text.Split('\n', '|');
@@ -684,13 +683,13 @@ namespace MercalliProfApplication
             control.Dock = DockStyle.Bottom;
             if (firstAnalyszePass)
             {
-                control.CommentText = Localize.Status_VideoMustAnalyzed;
+                control.CommentText = Localize.Status_VideoMustAnalyzed_C53ECA6E0AD0444B99B02F9525AAAE90;
             }
             else
             {
-                control.CommentText = Localize.Status_ReAnalyseVideo;
+                control.CommentText = Localize.Status_ReAnalyseVideo_4A1EF90E3E2F409EA349F38A0342CCA6;
             }
-            control.ButtonText = Localize.Button_ClickToAnalyzeVideo;
+            control.ButtonText = Localize.Button_ClickToAnalyzeVideo_0195E2A4162B46D8B004D89639C4B6CD;
             control.ButtonImage = Properties.Resources.StartAnalysis32;
 
             this.deshakeViewFrame.OverlayControls.Add(this.mFrameViewOverlayControl);
@@ -845,7 +844,7 @@ namespace MercalliProfApplication
                 catch (Exception e)
                 {
                     Medulla.VerboseException(e);
-                    MessageBox.Show(e.Message, Localize.Title_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(e.Message, Localize.Title_Error_7866AE3950D24762939DF1163877635E, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
             else
@@ -898,7 +897,7 @@ namespace MercalliProfApplication
             mTutorialListForm = new FormTutorialList();
             mTutorialListForm.SelectionChanged += new EventHandler(mTutorialListForm_SelectionChanged);
 
-            mTutorialListForm.Text = Localize.Standard_Video+" - "+ Localize.Standard_Tutorial;
+            mTutorialListForm.Text = Localize.Standard_Video_E9C76B6CD0434423ACA2B80B98C529CC+" - "+ Localize.Standard_Tutorial_7D0C4D95AE424E3AA287076291C550AA;
             mTutorialListForm.AddTutorial("Quick Start", TutorialQuickStart_FileName);
             mTutorialListForm.AddTutorial("Batch Processing", TutorialBatchProcessing_FileName);
             mTutorialListForm.AddTutorial("Storyboard", TutorialStoryboard_FileName);

@@ -11,20 +11,12 @@ using ComponentFactory.Krypton.Toolkit;
 using ComponentFactory.Krypton.Workspace;
 using ComponentFactory.Krypton.Navigator;
 using melveLia.MercalliUI;
-using melveLia.MercalliUIService.Wizzard;
-using melveLia.MedullaClr.Medulla.Configuration;
-using melveLia.MedullaClr.Medulla.Configuration.Krypton;
+using melveLia.pApplication;
 
-using melveLia.MedullaClr.FormControls.Import;
 using melveLia.MedullaClr.MediaClr;
 using melveLia.MedullaClr.MediaClr.Krypton;
 using melveLia.MedullaClr.MediaClr.Service;
-using melveLia.MedullaClr.MediaClr.Tutorial;
-using melveLia.InternetClr.Update;
 using melveLia.MedullaClr;
-using melveLia.MercalliUI.Krypton.Helper;
-using melveLia.MedullaClr.FormControls.Container;
-using melveLia.MedullaClr.FormControls.FileFormat;
 
 
 #endregion
@@ -292,8 +284,8 @@ namespace MercalliProfApplication
             {
                 DisableNotifyCount++;
 
-                double mediaTime = mediaProperty.MediaTime;
-                double mediaDuration = mediaProperty.MediaDuration;
+                double mediaTime = (double)mediaProperty.MediaTime;
+                double mediaDuration = (double)mediaProperty.MediaDuration;
                 // Scroll position maps linearly onto media time: the bar's full range End equals
                 // TimelineScale * TlRulerUnit and spans the whole duration. With duration 60 s,
                 // scale 2, TlRulerUnit 1000, End is 2000 and position 500 gives a start time of 15
@@ -347,7 +339,7 @@ namespace MercalliProfApplication
         private void UpdateTimelineOffset()
         {
             
-            double mediaDuration = mediaProperty.MediaDuration;
+            double mediaDuration = (double)mediaProperty.MediaDuration;
             if (mediaDuration > 0)
             {
                 // Same position-to-time mapping as in UpdateTimelineScroll; it is skipped for an
@@ -816,7 +808,6 @@ namespace MercalliProfApplication
             }
         }
 
-        private WaitCursorSpan MediaServiceWaitObject;
         private void mediaService_WaitingChanged(object sender, EventArgs e)
         {
             // The wait cursor lives as long as the service reports Waiting. The null checks make
@@ -847,7 +838,6 @@ namespace MercalliProfApplication
             }
         }
 
-        private WaitCursorSpan MercalliMediaServiceWaitObject;
         private void mercalliMediaService_WaitingChanged(object sender, EventArgs e)
         {
             if (!mercalliMediaService.Waiting)
@@ -1031,7 +1021,7 @@ namespace MercalliProfApplication
             if (DisableNotifyCount == 0 && !DesignMode)
             {
                 Medulla.VerboseEvent("exportIntoDirRibbonGroupCheckBox_CheckedChanged: " + exportIntoDirRibbonGroupCheckBox.Checked);
-                mediaTranscodeService.TargetPathMode = exportIntoDirRibbonGroupCheckBox.Checked ? MediaTranscodeServiceComponent.TargetPathModeType.UserDefined : MediaTranscodeServiceComponent.TargetPathModeType.Default;
+                mediaTranscodeService.TargetPathMode = exportIntoDirRibbonGroupCheckBox.Checked ? MediaTranscodeServiceComponent.TargetPathModeType.IntoSingleDirectory : MediaTranscodeServiceComponent.TargetPathModeType.Default;
             }
         }
 
@@ -1040,7 +1030,7 @@ namespace MercalliProfApplication
             Medulla.VerboseEvent("exportDirectoryRibbonGroupComboBox_GotFocus");
             // Focusing the directory box switches the export to a user-defined path, and the whole
             // text is selected so typing replaces it.
-            mediaTranscodeService.TargetPathMode = MediaTranscodeServiceComponent.TargetPathModeType.UserDefined;
+            mediaTranscodeService.TargetPathMode = MediaTranscodeServiceComponent.TargetPathModeType.IntoSingleDirectory;
             exportDirectoryRibbonGroupComboBox.SelectionStart = 0;
             exportDirectoryRibbonGroupComboBox.SelectionLength = exportDirectoryRibbonGroupComboBox.Text.Length;
         }
@@ -1074,7 +1064,7 @@ namespace MercalliProfApplication
             {
                 Medulla.VerboseEvent("TargetDirectoryPath = \n" + exportFolderBrowserDialog.SelectedPath + "\n");
                 mediaTranscodeService.TargetDirectoryPath = exportFolderBrowserDialog.SelectedPath; 
-                mediaTranscodeService.TargetPathMode = MediaTranscodeServiceComponent.TargetPathModeType.UserDefined;
+                mediaTranscodeService.TargetPathMode = MediaTranscodeServiceComponent.TargetPathModeType.IntoSingleDirectory;
             }
         }
     }

@@ -10,14 +10,13 @@ private void exportQualityRibbonGroupComboBox_SelectedIndexChanged(object sender
   if (DisableNotifyCount == 0 && !DesignMode)
   {
     melveLia.MedullaClr.Medulla.VerboseEvent("exportQualityRibbonGroupComboBox_SelectedIndexChanged: " + exportQualityRibbonGroupComboBox.SelectedIndex);
-    // Index 1 and any index outside 0 to 2, including -1 for no selection, fall to Quality0; the
-    // combo box order does not match the profile numbering, so index 0 maps to Quality2 and index
-    // 2 to Quality1.
+    // Index 1 and any index outside 0 to 2, including -1 for no selection, fall to Medium; the
+    // combo box lists high, medium, low, so index 0 maps to High and index 2 to Low.
     switch (exportQualityRibbonGroupComboBox.SelectedIndex)
     {
-      case 0: mediaTranscodeService.Profile = melveLia.MedullaClr.MediaClr.Service.MediaTranscodeProfile.Quality2; break;
-      case 2: mediaTranscodeService.Profile = melveLia.MedullaClr.MediaClr.Service.MediaTranscodeProfile.Quality1; break;
-      default: mediaTranscodeService.Profile = melveLia.MedullaClr.MediaClr.Service.MediaTranscodeProfile.Quality0; break;
+      case 0: mediaTranscodeService.Profile = melveLia.MedullaClr.MediaClr.Service.MediaTranscodeProfile.High; break;
+      case 2: mediaTranscodeService.Profile = melveLia.MedullaClr.MediaClr.Service.MediaTranscodeProfile.Low; break;
+      default: mediaTranscodeService.Profile = melveLia.MedullaClr.MediaClr.Service.MediaTranscodeProfile.Medium; break;
     }
   }
 }

@@ -7,7 +7,6 @@ namespace MercalliProfApplication
     using melveLia.MedullaClr.MediaClr.FormControls;
     using melveLia.MedullaClr.MediaClr.Krypton;
     using melveLia.MedullaClr.MediaClr.Service;
-    using melveLia.MedullaClr.PA;
     using melveLia.pApplication;
     using melveLia.pVideoDeshake;
     using System.ComponentModel;
