@@ -1,0 +1,12 @@
+using melveLia.MedullaClr.MediaClr.FormControls;
+
+namespace melveLia.MercalliUI
+{
+	/// <summary>
+	/// The progress window of an export: 004's <see cref="FormTranscodeProgress"/> (file name of the clip in
+	/// work, a bar from the total progress, Cancel stops the service), under the name the application uses.
+	/// </summary>
+	public class FormTranscode : FormTranscodeProgress
+	{
+	}
+}
