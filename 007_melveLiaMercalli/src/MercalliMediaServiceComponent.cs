@@ -106,7 +106,8 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 		public event EventHandler AnalyzingProgressChanged;
 		public event EventHandler WaitingChanged;
 		/// <summary>
-		/// A setting of the caret clip's unit changed; its export identity is published again before.
+		/// A setting of the caret clip's unit changed, its export identity published again before; or the caret
+		/// moved from one clip's unit to another's.
 		/// </summary>
 		public event EventHandler SettingsChanged;
 		public event EventHandler SplitscreenModeChanged;
@@ -418,6 +419,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			MediaClip caret = ( ProjectService != null && ProjectService.MediaBinService != null ) ? ProjectService.MediaBinService.CaretClip : null;
 			ISuperMedia media = ( MediaService != null ) ? MediaService.Media : null;
 			VideoStreamInfo info = ( caret != null && media != null && media.Path == caret.FileName ) ? media.VideoStreamInf : null;
+			MercalliUnit previous = mUnit;
 			mUnit = ( info != null ) ? ProjectService.UnitFor( caret ) : null;
 
 			string format = "", rate = "", order = "", cutIn = "", cutOut = "", cutDuration = "", duration = "", scale = "";
@@ -462,6 +464,8 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			Set( ref mCutInOutDurationText, cutDuration, CutInOutDurationTextChanged, raise );
 			Set( ref mMediaDurationText, duration, MediaDurationTextChanged, raise );
 			Set( ref mRequiredViewScaleText, scale, RequiredViewScaleTextChanged, raise );
+			if ( previous != null && mUnit != null && previous != mUnit )
+				raise.Add( SettingsChanged );
 			foreach ( EventHandler handler in raise )
 				Raise( handler );
 		}
