@@ -14,6 +14,7 @@ namespace melveLia.MercalliUI
 		readonly Label mTitle = new Label();
 		readonly ComboBox mProfile = new ComboBox();
 		readonly CheckBox mRollingShutter = new CheckBox();
+		string mShown;
 
 		public GroupOptionProfileAndRSControl()
 		{
@@ -81,14 +82,15 @@ namespace melveLia.MercalliUI
 
 		protected override void ShowSettings( MercalliMediaServiceComponent service )
 		{
-			int profile = Array.IndexOf( Profiles, service.CameraProfile );
-			bool rollingShutter = service.RollingShutterMode == MercalliParam.RollingShutter_RS;
-			if ( profile == mProfile.SelectedIndex && rollingShutter == mRollingShutter.Checked )
-				return;
-			mProfile.SelectedIndex = profile;
-			mRollingShutter.Checked = rollingShutter;
-			if ( OptionChanged != null )
-				OptionChanged( this, EventArgs.Empty );
+			string shown = service.CameraProfile + " " + service.RollingShutterMode;
+			mProfile.SelectedIndex = Array.IndexOf( Profiles, service.CameraProfile );
+			mRollingShutter.Checked = service.RollingShutterMode == MercalliParam.RollingShutter_RS;
+			if ( shown != mShown )
+			{
+				mShown = shown;
+				if ( OptionChanged != null )
+					OptionChanged( this, EventArgs.Empty );
+			}
 		}
 	}
 }
