@@ -23,7 +23,7 @@ namespace melveLia.MercalliUI
 		private readonly ViewPanel mView = new ViewPanel();
 		private MercalliMediaServiceComponent mService;
 		private bool mInitialized = true, mBound;
-		private double mDisplayScale = 1, mLoad;
+		private double mDisplayScale = 1, mLoad = -1;
 		private Padding mScrollEnlargement;
 
 		public DeshakeViewFrameControl()
@@ -168,17 +168,18 @@ namespace melveLia.MercalliUI
 
 		/// <summary>
 		/// A sign of the playback speed: green while reading and drawing a frame takes less than a frame's
-		/// duration, red when it takes longer and frames are dropped; the bar shows the share of the time used.
+		/// duration, red when it takes longer and frames are dropped, grey before a frame was played; the bar
+		/// shows the share of the time used.
 		/// </summary>
 		public Image CreatePlayingPerformanceImage(Size size)
 		{
 			Bitmap image = new Bitmap(size.Width, size.Height);
 			using (Graphics g = Graphics.FromImage(image))
-			using (Brush brush = new SolidBrush(mLoad < 1 ? Color.LimeGreen : Color.Red))
+			using (Brush brush = new SolidBrush(mLoad < 0 ? Color.Gray : mLoad < 1 ? Color.LimeGreen : Color.Red))
 			{
 				g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 				g.FillEllipse(brush, 0, 0, size.Width - 1, size.Height - 1);
-				int bar = (int)(Math.Min(1, mLoad) * (size.Width - 4));
+				int bar = (int)(Math.Max(0, Math.Min(1, mLoad)) * (size.Width - 4));
 				g.FillRectangle(Brushes.White, 2, size.Height / 2 - 1, bar, 2);
 			}
 			return image;
@@ -227,7 +228,8 @@ namespace melveLia.MercalliUI
 
 		private void Playback_PlayingChanged(object sender, EventArgs e)
 		{
-			mLoad = 0;
+			if (MediaPlayback.Playing)
+				mLoad = -1;
 		}
 
 		/// <summary>
@@ -242,7 +244,7 @@ namespace melveLia.MercalliUI
 				if (mService != null && mService.MediaProperty != null && mService.MediaProperty.Playing)
 				{
 					double load = (mFrameView.RenderFrameTime + Performence.PerformanceTime() - start) * mService.MediaProperty.FrameRate.RateDouble;
-					mLoad = (mLoad == 0) ? load : (mLoad * 3 + load) / 4;
+					mLoad = (mLoad < 0) ? load : (mLoad * 3 + load) / 4;
 				}
 				return view;
 			}

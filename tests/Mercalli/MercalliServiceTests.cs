@@ -55,7 +55,7 @@ namespace tests.Mercalli {
 			rig.Export.FinishedClipTranscoder += (s, e) => service.UpdateExportClipIdentity(e.SourceClip, project.MercalliUnitFor(e.SourceClip));
 			rig.Export.CreateMonolithicTranscoder += (s, e) => e.Transcoder = MediaClipMonolithicTranscoderImp.From(e);
 			rig.Export.AskDeleteFile = false;
-			shake = Shake("shake.avi", 20);
+			shake = Shake(rig.Dir, "shake.avi", 20);
 		}
 
 		public void Dispose() {
@@ -78,8 +78,8 @@ namespace tests.Mercalli {
 		/// <summary>
 		/// 160×120 Motion-JPEG AVI at 25 fps: a grey noise texture (2 px cells) moved right by 3 px on even frames, left by 3 px on odd ones.
 		/// </summary>
-		string Shake(string name, int frames) {
-			string path = Path.Combine(rig.Dir, name);
+		internal static string Shake(string dir, string name, int frames) {
+			string path = Path.Combine(dir, name);
 			Random random = new Random(7);
 			using (Bitmap texture = new Bitmap(172, 120))
 			using (MotionJpegAviWriter writer = new MotionJpegAviWriter(path, new Size(160, 120), new Rational(25, 1), 95)) {
@@ -99,7 +99,7 @@ namespace tests.Mercalli {
 		/// <summary>
 		/// Analyses the caret clip as the analyse window does, pumping the UI thread's messages until it ends.
 		/// </summary>
-		void Analyse() {
+		internal static void Analyse(MercalliMediaServiceComponent service) {
 			SynchronizationContext old = SynchronizationContext.Current;
 			SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
 			try {
@@ -161,7 +161,7 @@ namespace tests.Mercalli {
 			Assert.Equal("160x120 : 1.000", service.VideoFormatText);
 			Assert.Equal("", service.RequiredViewScaleText);
 			log.Clear();
-			Analyse();
+			Analyse(service);
 
 			Assert.Equal(new[] { "Analyzing True", "ProcessingRenderEnabled True", "AnalysisRequired False", "Analyzing False" }, log);
 			Assert.Equal(1.0, service.AnalyzingProgress);
@@ -177,7 +177,7 @@ namespace tests.Mercalli {
 		[Fact]
 		public void RenderingMovesThePictureAgainstTheShake() {
 			rig.Source.AddMedia(shake);
-			Analyse();
+			Analyse(service);
 			string rendered = Path.Combine(rig.Dir, "rendered.avi");
 			using (MotionJpegAviWriter writer = new MotionJpegAviWriter(rendered, new Size(160, 120), new Rational(25, 1), 95))
 				ForFrames(shake, (frame, i) => {
@@ -194,7 +194,7 @@ namespace tests.Mercalli {
 		public void SettingChangesRaiseSettingsChangedAndTheRangeOrRollingShutterModeAsksForAnalysis() {
 			rig.Source.AddMedia(shake);
 			rig.Property.SetCutInOut(new TimeCode(0, 1, 25), new TimeCode(10, 1, 25));
-			Analyse();
+			Analyse(service);
 			int identities = 0;
 			rig.ExportBin.TranscodeRequiredChanged += (s, e) => identities++;
 			log.Clear();
@@ -235,7 +235,7 @@ namespace tests.Mercalli {
 
 		[Fact]
 		public void CombinedExportAnalysesEachClipIntoOneFile() {
-			rig.Source.AddMediaRange(new[] { shake, Shake("short.avi", 10) });
+			rig.Source.AddMediaRange(new[] { shake, Shake(rig.Dir, "short.avi", 10) });
 			rig.Export.CreateSingleFiles = false;
 			string all = Path.Combine(rig.Dir, "all.avi");
 			rig.Export.Start(all);
