@@ -17,10 +17,10 @@ namespace melveLia.MercalliUI
 	/// (1 fits it into the viewer; above 1 it scrolls, with <see cref="ScrollEnlargement"/> room around it); the
 	/// mouse wheel zooms as well. Controls added to <see cref="OverlayControls"/> dock to an edge of the viewer.
 	/// </summary>
-	public class DeshakeViewFrameControl : UserControl, ISupportInitialize
+	public class DeshakeViewFrameControl : UserControl, ISupportInitialize, IMessageFilter
 	{
 		private readonly FrameViewControl mFrameView = new FrameViewControl();
-		private readonly ViewPanel mView = new ViewPanel();
+		private readonly Panel mView = new Panel();
 		private MercalliMediaServiceComponent mService;
 		private bool mInitialized = true, mBound;
 		private double mDisplayScale = 1, mLoad = -1;
@@ -31,7 +31,6 @@ namespace melveLia.MercalliUI
 			BackColor = Color.Black;
 			mView.Dock = DockStyle.Fill;
 			mView.AutoScroll = true;
-			mView.Owner = this;
 			mView.Resize += delegate { UpdateLayout(); };
 			mFrameView.Dock = DockStyle.Fill;
 			mFrameView.BorderSize = 0;
@@ -39,13 +38,6 @@ namespace melveLia.MercalliUI
 			mFrameView.FrameToBitmap = FrameToBitmap;
 			mFrameView.DrawBitmap = DrawBitmap;
 			mFrameView.Click += delegate { OnClick(EventArgs.Empty); };
-			mFrameView.MouseWheel += delegate( object sender, MouseEventArgs e )
-			{
-				Zoom(e.Delta);
-				HandledMouseEventArgs handled = e as HandledMouseEventArgs;
-				if (handled != null)
-					handled.Handled = true;
-			};
 			mView.Controls.Add(mFrameView);
 			Controls.Add(mView);
 		}
@@ -300,22 +292,28 @@ namespace melveLia.MercalliUI
 			mFrameView.Invalidate();
 		}
 
-		private void Zoom(int delta)
+		protected override void OnHandleCreated(EventArgs e)
 		{
-			DisplayScale = mDisplayScale * Math.Pow(1.25, delta / 120.0);
+			base.OnHandleCreated(e);
+			Application.AddMessageFilter(this);
+		}
+
+		protected override void OnHandleDestroyed(EventArgs e)
+		{
+			Application.RemoveMessageFilter(this);
+			base.OnHandleDestroyed(e);
 		}
 
 		/// <summary>
-		/// The scrolling area: the wheel zooms instead of scrolling.
+		/// The wheel over the picture zooms it by a quarter per notch, whichever control has the focus.
 		/// </summary>
-		private class ViewPanel : Panel
+		bool IMessageFilter.PreFilterMessage(ref Message m)
 		{
-			public DeshakeViewFrameControl Owner;
-
-			protected override void OnMouseWheel(MouseEventArgs e)
-			{
-				Owner.Zoom(e.Delta);
-			}
+			const int WM_MOUSEWHEEL = 0x020A;
+			if (m.Msg != WM_MOUSEWHEEL || !Visible || !mView.RectangleToScreen(mView.ClientRectangle).Contains(Cursor.Position))
+				return false;
+			DisplayScale = mDisplayScale * Math.Pow(1.25, (short)((long)m.WParam >> 16) / 120.0);
+			return true;
 		}
 	}
 }

@@ -269,7 +269,6 @@ namespace melveLia.MercalliUI
 
 			g.SetClip(plot);
 			g.DrawLine(Pens.DimGray, plot.Left, yOf(0), plot.Right, yOf(0));
-			float x = 2;
 			foreach (Series s in series)
 			{
 				PointF[] points = new PointF[s.Values.Length];
@@ -280,10 +279,17 @@ namespace melveLia.MercalliUI
 					if (points.Length > 1)
 						g.DrawLines(pen, points);
 				}
-				TextRenderer.DrawText(g, s.Name, Font, new Point(plot.Left + (int)x, plot.Top + 1), s.Color);
-				x += TextRenderer.MeasureText(s.Name, Font).Width + 4;
 			}
-			TextRenderer.DrawText(g, String.Format("{0:0.0} .. {1:0.0} {2}", min, max, unit), Font, new Point(plot.Left + (int)x, plot.Top + 1), ForeColor);
+			series.Add(new Series(String.Format("{0:0.0} .. {1:0.0} {2}", min, max, unit), ForeColor, new float[0]));
+			int x = plot.Left + 2;
+			foreach (Series s in series)
+			{
+				Size text = TextRenderer.MeasureText(s.Name, Font);
+				using (Brush back = new SolidBrush(Color.FromArgb(32, 32, 32)))
+					g.FillRectangle(back, x, plot.Top, text.Width + 6, text.Height);
+				TextRenderer.DrawText(g, s.Name, Font, new Point(x, plot.Top), s.Color);
+				x += text.Width + 6;
+			}
 			if (mProperty != null)
 			{
 				float needle = xOf((double)mProperty.MediaTime);

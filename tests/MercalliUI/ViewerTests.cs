@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using melveLia;
@@ -118,7 +117,9 @@ namespace tests.MercalliUI {
 			viewer.DisplayScale = 2;
 			Assert.Equal(new Size(720, 640), viewer.FrameView.Size);
 
-			typeof(Control).GetMethod("OnMouseWheel", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(viewer.FrameView, new object[] { new MouseEventArgs(MouseButtons.None, 0, 5, 5, -120) });
+			Cursor.Position = viewer.PointToScreen(new Point(80, 60));
+			Message wheel = Message.Create(viewer.FrameView.Handle, 0x020A, new IntPtr(-120 << 16), IntPtr.Zero);
+			Assert.True(((IMessageFilter)viewer).PreFilterMessage(ref wheel));
 			Assert.Equal(1.6, viewer.DisplayScale, 6);
 			Assert.Equal(2, changes);
 			viewer.ScrollEnlargement = Padding.Empty;
