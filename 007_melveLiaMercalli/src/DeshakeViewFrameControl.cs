@@ -305,12 +305,14 @@ namespace melveLia.MercalliUI
 		}
 
 		/// <summary>
-		/// The wheel over the picture zooms it by a quarter per notch, whichever control has the focus.
+		/// The wheel over the picture zooms it by a quarter per notch, whichever control of the viewer's window
+		/// has the focus.
 		/// </summary>
 		bool IMessageFilter.PreFilterMessage(ref Message m)
 		{
 			const int WM_MOUSEWHEEL = 0x020A;
-			if (m.Msg != WM_MOUSEWHEEL || !Visible || !mView.RectangleToScreen(mView.ClientRectangle).Contains(Cursor.Position))
+			Control target = (m.Msg == WM_MOUSEWHEEL) ? Control.FromChildHandle(m.HWnd) : null;
+			if (target == null || target.FindForm() != FindForm() || !Visible || !mView.RectangleToScreen(mView.ClientRectangle).Contains(Cursor.Position))
 				return false;
 			DisplayScale = mDisplayScale * Math.Pow(1.25, (short)((long)m.WParam >> 16) / 120.0);
 			return true;

@@ -9,8 +9,8 @@ namespace melveLia.MercalliUI
 {
 	/// <summary>
 	/// The facts of the caret clip in rows of name and value: format, rate, field order, duration, cut range,
-	/// the analysed frames, the zoom that hides the border and (when <see cref="AnalyzeTimeVisible"/>) how long
-	/// the analysis took. Disabled without a clip.
+	/// the analysed frames and, once analysed, the zoom that hides the border and (when
+	/// <see cref="AnalyzeTimeVisible"/>) how long the analysis took. Disabled without a clip.
 	/// </summary>
 	public class InformationControl : Control, ISupportInitialize
 	{
@@ -112,8 +112,7 @@ namespace melveLia.MercalliUI
 								  "Duration:", s.MediaDurationText, "Range:", s.CutInTimeText + " to " + s.CutOutTimeText, "Range length:", s.CutInOutDurationText,
 								  "Analysed frames:", analysed, "Required zoom:", s.RequiredViewScaleText,
 								  "Analysis time:", String.Format("{0:0.00} {1}", s.AnalyzeTime.TotalSeconds, s.SecondUnitText) };
-				if (!mAnalyzeTimeVisible || analysis == null)
-					Array.Resize(ref rows, rows.Length - 2);
+				Array.Resize(ref rows, rows.Length - ((analysis == null) ? 4 : mAnalyzeTimeVisible ? 0 : 2));
 				return rows;
 			}
 		}
