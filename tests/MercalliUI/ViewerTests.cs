@@ -108,6 +108,7 @@ namespace tests.MercalliUI {
 			Assert.InRange(ShownMotion(viewer, MediaParam.MediaSplitscreenValue_LeftToRight, new Rectangle(0, 0, 80, 120)), 5f, 7f);
 			Assert.InRange(ShownMotion(viewer, MediaParam.MediaSplitscreenValue_LeftToRight, new Rectangle(80, 0, 80, 120)), 0f, 1f);
 		}
+
 		[Fact]
 		public void ZoomEnlargesThePictureIntoAScrolledAreaAndTheWheelZooms() {
 			DeshakeViewFrameControl viewer = Viewer();
