@@ -98,6 +98,18 @@ namespace melveLia.UI.Controls {
       PlaceThumb();
     }
 
+    /// <summary>
+    /// A transparent slider takes its parent's colour: Mono paints a transparent control by painting
+    /// the parent into it at a wrong offset, so a status bar's labels would show again on the track.
+    /// </summary>
+    protected override void OnPaintBackground(PaintEventArgs e) {
+      if (BackColor.A == 255 || Parent == null) {
+        base.OnPaintBackground(e);
+        return;
+      }
+      using (Brush brush = new SolidBrush(Parent.BackColor)) e.Graphics.FillRectangle(brush, ClientRectangle);
+    }
+
     protected override void OnPaint(PaintEventArgs e) {
       base.OnPaint(e);
       int y = Height / 2;
