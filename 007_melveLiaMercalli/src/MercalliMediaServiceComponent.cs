@@ -199,7 +199,8 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 		}
 
 		/// <summary>
-		/// A unit's analysis state changed; an analysis that ended changes the caret clip's export identity.
+		/// A unit's analysis state changed; an analysis that ended changes the caret clip's export identity
+		/// and raises <see cref="SettingsChanged"/>.
 		/// </summary>
 		internal void UnitChanged( MercalliUnit unit )
 		{
@@ -207,7 +208,10 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			{
 				UpdateState();
 				if ( ! unit.Analyzing )
+				{
 					PublishIdentity();
+					Raise( SettingsChanged );
+				}
 			}
 		}
 

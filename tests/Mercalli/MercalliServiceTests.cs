@@ -163,7 +163,7 @@ namespace tests.Mercalli {
 			log.Clear();
 			Analyse(service);
 
-			Assert.Equal(new[] { "Analyzing True", "ProcessingRenderEnabled True", "AnalysisRequired False", "Analyzing False" }, log);
+			Assert.Equal(new[] { "Analyzing True", "ProcessingRenderEnabled True", "AnalysisRequired False", "Analyzing False", "SettingsChanged" }, log);
 			Assert.Equal(1.0, service.AnalyzingProgress);
 			DeshakeMotion[] motion = service.Analysis.Motion;
 			Assert.Equal(20, motion.Length);
