@@ -29,7 +29,8 @@ namespace ComponentFactory.Krypton.Toolkit
 
 		/// <summary>
 		/// Fills the strip with the items as they are now and opens it at a point of a control.
-		/// Strip items that the menu items do not hand out again are disposed.
+		/// Strip items that the menu items do not hand out again are disposed; those handed out
+		/// again stay in the strip, so a hosted control keeps its place in it.
 		/// </summary>
 		internal ContextMenuStrip Show(Control control, Point location)
 		{
@@ -40,11 +41,15 @@ namespace ComponentFactory.Krypton.Toolkit
 				item.AddTo(items);
 			ToolStripItem[] old = new ToolStripItem[Strip.Items.Count];
 			Strip.Items.CopyTo(old, 0);
-			Strip.Items.Clear();
 			foreach (ToolStripItem item in old)
 				if (!items.Contains(item))
+				{
+					Strip.Items.Remove(item);
 					item.Dispose();
-			Strip.Items.AddRange(items.ToArray());
+				}
+			for (int i = 0; i < items.Count; i++)
+				if (!Strip.Items.Contains(items[i]))
+					Strip.Items.Insert(i, items[i]);
 			Strip.Show(control, location);
 			return Strip;
 		}
