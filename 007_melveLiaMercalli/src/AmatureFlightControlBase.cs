@@ -27,7 +27,6 @@ namespace melveLia.MercalliUI
 			SetStyle( ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer |
 					  ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true );
 			SetStyle( ControlStyles.StandardDoubleClick, false );
-			ForeColor = Color.WhiteSmoke;
 			Size = new Size( 100, 80 );
 			Enabled = false;
 		}
