@@ -276,7 +276,11 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			if ( count != countOld )
 				Raise( TranscodeRequiredClipCountChanged );
 			if ( ( count > 0 ) != ( countOld > 0 ) )
+			{
 				Raise( TranscodeRequiredChanged );
+				// StartEnabled follows the count as well.
+				Raise( StatusChanged );
+			}
 		}
 
 		#endregion
@@ -631,6 +635,8 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			if ( sourceClips.Count == 0 )
 				return;
 
+			// Another service may have stored other encode settings since.
+			LoadPersistentSettings();
 			MediaBinComponent targetBin = CurrentTargetMediaBin;
 			MediaTranscodeSettings settings = new MediaTranscodeSettings( Profile, VideoContainerFormat, FrameSize, PixelDepth );
 			if ( ClearTargetBin && WriteOutputFile && targetBin != null )
