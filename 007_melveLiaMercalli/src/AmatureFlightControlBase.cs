@@ -105,8 +105,9 @@ namespace melveLia.MercalliUI
 			if ( ! Initialized || DesignMode )
 				return;
 			DeshakeAnalysis analysis = ( mService != null ) ? mService.Analysis : null;
+			// Enabled reads false while a parent is disabled (as during an export), so the analysis decides the text.
 			Enabled = analysis != null;
-			Text = Enabled ? ValueText( analysis, mService.Correction, Frame ) : "";
+			Text = ( analysis != null ) ? ValueText( analysis, mService.Correction, Frame ) : "";
 			Invalidate();
 		}
 
