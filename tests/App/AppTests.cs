@@ -301,6 +301,59 @@ namespace tests.App {
 		}
 
 		[Fact]
+		public void InstrumentsChartButtonsTimelineZoomAndViewerZoomWorkTheirViews() {
+			Start();
+			Open(shake);
+			Analyse();
+			PathologyChartControl chart = Field<PathologyChartControl>("pathologyChart");
+			Click("amatureFlightRoll");
+			Assert.Equal(PathologyChartType.RotZ, chart.Chart);
+			Click("timelineVisisbleRibbonGroupCheckBox");
+			Assert.False(Field<PathologyChartSelectorControl>("pathologyChartSelector").Visible);
+			Call(Field<GroupOptionCheckedSliderControl>("optionZTranslateSlider").OpenChartControl, "OnClick", EventArgs.Empty);
+			Assert.Equal(PathologyChartType.TranslZ, chart.Chart);
+			Assert.True(Field<PathologyChartSelectorControl>("pathologyChartSelector").Visible);
+			Click("armaturesVisibleRibbonGroupCheckBox");
+			Assert.False(Field<ComponentFactory.Krypton.Workspace.KryptonWorkspaceCell>("kryptonWorkspaceCell3").Visible);
+
+			Click("timlineToomInButton");
+			Click("timlineToomInButton");
+			Assert.Equal(2.25, Field<TimeRulerControl>("timeRuler").NoniusScale);
+			Assert.Equal(2.25, chart.NoniusScale);
+			Click("timelineZoomOutButton");
+			Click("timelineZoomOutButton");
+			Click("timelineZoomOutButton");
+			Assert.Equal(1, chart.NoniusScale);
+			Field<melveLia.UI.Controls.ZoomSlider.ToolStripZoomSlider>("toolStripZoomSlider").Value = 2;
+			Assert.Equal(2, Field<DeshakeViewFrameControl>("deshakeViewFrame").DisplayScale);
+		}
+
+		[Fact]
+		public void CutInAndOutShowTheRangeAndExportOnlyIt() {
+			Start();
+			Open(shake);
+			MediaPropertyComponent property = Field<MediaPropertyComponent>("mediaProperty");
+			Control range = Field<Control>("cutInOutButton");
+			property.MediaTime = 0.4m;
+			Call(range, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, range.Width / 4, range.Height / 2, 0));
+			property.MediaTime = 1.2m;
+			Call(range, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, range.Width * 3 / 4, range.Height / 2, 0));
+			AssertStatus("Range: 00:00:00:10 to 00:00:01:05 : 0.800 Sec.", "rangeToolStripStatusLabel");
+			Press(Keys.F5);
+			Assert.StartsWith("20 frames", Rig.Describe(Path.Combine(dir, "shake.Mercalli.avi")));
+		}
+
+		[Fact]
+		public void AClickOnTheEmptyViewerListsTheTutorials() {
+			Start();
+			Click("mediaClearRibbonGroupButton");
+			Click("deshakeViewFrame");
+			ListBox list = All(Application.OpenForms.OfType<FormTutorialList>().Single()).OfType<ListBox>().Single();
+			Assert.Equal(8, list.Items.Count);
+			Assert.Equal("Quick Start", list.Items[0]);
+		}
+
+		[Fact]
 		public void ViewModeButtonsAndTheSplitMenuSetTheViewAndFollowItsCheckMarks() {
 			Start();
 			Open(shake);
