@@ -148,10 +148,11 @@ namespace tests.App {
 		}
 
 		/// <summary>
-		/// Waits up to a second for the viewer's overlay band to show a text with the part in it (null: no band), and
-		/// returns what it shows.
+		/// Waits two ticks of the window's update timer, which lays the band over the viewer, then up to a second for
+		/// the band to show a text with the part in it (null: no band), and returns what it shows.
 		/// </summary>
 		string Overlay(string part) {
+			Until(() => false, 200);
 			Func<string> shown = () => Field<DeshakeViewFrameControl>("deshakeViewFrame").OverlayControls.OfType<OverlayButtonControl>().SingleOrDefault()?.CommentText;
 			Until(() => part == null ? shown() == null : (shown() ?? "").Contains(part), 1000);
 			return shown();
