@@ -102,7 +102,7 @@ namespace melveLia.MercalliUI
 		{
 			get
 			{
-				if (!Enabled)
+				if (!mBound || !mService.ProcessingEnabled)
 					return new[] { "Video:", "none" };
 				MercalliMediaServiceComponent s = mService;
 				DeshakeAnalysis analysis = s.Analysis;

@@ -592,6 +592,8 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 				SetDefaultRollingShutterMode( new Guid( (string)key.GetValue( "RollingShutterMode", mDefaultRollingShutterMode.ToString() ) ) );
 				SetSplitscreenMode( new Guid( (string)key.GetValue( "SplitscreenMode", mSplitscreenMode.ToString() ) ) );
 			}
+			if ( mUnit == null )
+				Raise( SettingsChanged );
 		}
 
 		void SaveSettings()
