@@ -76,6 +76,27 @@ namespace tests.Mercalli {
 		}
 
 		/// <summary>
+		/// The stabilisation service joined to the rig's media components and a project, as the designer joins them.
+		/// </summary>
+		internal static MercalliMediaServiceComponent Join(Rig rig, Container components) {
+			MercalliMediaServiceComponent service = new MercalliMediaServiceComponent(components);
+			MercalliProjectServiceComponent project = new MercalliProjectServiceComponent(components);
+			ProjectManagerComponent manager = new ProjectManagerComponent(components);
+			ISupportInitialize[] init = { service, project, manager };
+			foreach (ISupportInitialize c in init) c.BeginInit();
+			service.MediaPlayback = rig.Playback;
+			service.MediaProperty = rig.Property;
+			service.MediaService = rig.Service;
+			service.ProjectService = project;
+			project.MediaBinService = rig.Source;
+			project.MercalliMediaService = service;
+			project.ProjectManager = manager;
+			foreach (ISupportInitialize c in init) c.EndInit();
+			manager.OpenProject(new MercalliProject());
+			return service;
+		}
+
+		/// <summary>
 		/// 160×120 Motion-JPEG AVI at 25 fps: a grey noise texture (2 px cells) moved right by 3 px on even frames, left by 3 px on odd ones.
 		/// </summary>
 		internal static string Shake(string dir, string name, int frames) {

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 using melveLia.Medulla.SDK.Mercalli.MercalliServiceClr;
 using melveLia.MercalliUI;
-using melveLia.pProject;
 using melveLia.pVideoDeshake;
 using melveLia.UI.Controls;
 using tests.MediaServices;
@@ -26,20 +25,7 @@ namespace tests.MercalliUI {
 		readonly Form form = new Form { ClientSize = new Size(600, 400) };
 
 		public OptionTests() {
-			service = new MercalliMediaServiceComponent(components);
-			MercalliProjectServiceComponent project = new MercalliProjectServiceComponent(components);
-			ProjectManagerComponent manager = new ProjectManagerComponent(components);
-			ISupportInitialize[] init = { service, project, manager };
-			foreach (ISupportInitialize c in init) c.BeginInit();
-			service.MediaPlayback = rig.Playback;
-			service.MediaProperty = rig.Property;
-			service.MediaService = rig.Service;
-			service.ProjectService = project;
-			project.MediaBinService = rig.Source;
-			project.MercalliMediaService = service;
-			project.ProjectManager = manager;
-			foreach (ISupportInitialize c in init) c.EndInit();
-			manager.OpenProject(new MercalliProject());
+			service = MercalliServiceTests.Join(rig, components);
 			form.Show();
 		}
 

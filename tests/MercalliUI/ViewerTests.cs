@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using melveLia;
 using melveLia.Medulla.SDK.Mercalli.MercalliServiceClr;
 using melveLia.MercalliUI;
-using melveLia.pProject;
 using melveLia.pVideoDeshake;
 using tests.MediaServices;
 using tests.Mercalli;
@@ -24,20 +23,7 @@ namespace tests.MercalliUI {
 		readonly Form form = new Form { FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.Manual, Location = new Point(0, 0) };
 
 		public ViewerTests() {
-			service = new MercalliMediaServiceComponent(components);
-			MercalliProjectServiceComponent project = new MercalliProjectServiceComponent(components);
-			ProjectManagerComponent manager = new ProjectManagerComponent(components);
-			ISupportInitialize[] init = { service, project, manager };
-			foreach (ISupportInitialize c in init) c.BeginInit();
-			service.MediaPlayback = rig.Playback;
-			service.MediaProperty = rig.Property;
-			service.MediaService = rig.Service;
-			service.ProjectService = project;
-			project.MediaBinService = rig.Source;
-			project.MercalliMediaService = service;
-			project.ProjectManager = manager;
-			foreach (ISupportInitialize c in init) c.EndInit();
-			manager.OpenProject(new MercalliProject());
+			service = MercalliServiceTests.Join(rig, components);
 			rig.Source.AddMedia(MercalliServiceTests.Shake(rig.Dir, "shake.avi", 20));
 		}
 
