@@ -178,7 +178,7 @@ namespace melveLia.Math3D {
 			// Generate rotation and scale matrices
 			// Rotation Radian = sin(ThetaRad) = ( a * d - b * c ) / ( sqrt ( ( a ^ 2 + b ^ 2 ) * (  c ^ 2 + d ^ 2 )  )).
 			if ( (attr & Attr.Rotation) != 0 ) {
-				float crossMul = 0;
+				float crossMul = 0, dotMul = 0;
 				float divisor = 0;
 				for ( int index = 0; index < count; index++ ) {
 					Point2D from_V = fromPoints[index] - center1;
@@ -188,15 +188,17 @@ namespace melveLia.Math3D {
 					// (1,0),(-1,0) to (0,1),(0,-1), both pairs contribute 1 and the divisor is 2,
 					// so the sine is 1 and the angle 90°.
 					crossMul += Point2D.Det(from_V, to_V);
+					dotMul += from_V.X * to_V.X + from_V.Y * to_V.Y;
 					divisor += (float)Math.Sqrt(to_V.LengthSquared * from_V.LengthSquared);
 				}
 				// If every point sits on its centroid, the divisor stays at zero and the rotation
 				// stays 0.
 				if ( divisor > float.Epsilon ) {
 					sinF = crossMul / divisor;
-					// cosF is never negative, so rotRad is limited to -90°..+90°; a 135° turn, for
-					// example, is reported as 45°.
+					// cosF takes the sign of the summed dot products, so a 135° turn, for example,
+					// is reported as 135° and not as 45°.
 					cosF = (float)Math.Sqrt(1.0F - sinF * sinF);
+					if ( dotMul < 0 ) cosF = -cosF;
 					// The term added to trans below equals center1 minus center1 rotated about the
 					// origin. trans therefore becomes center2 minus the rotated center1, so
 					// rotating the source and then translating puts its centroid on center2.

@@ -1081,14 +1081,13 @@ namespace melveLia.Math3D
         public Matrix4 OrthogonalMatrix()
         {
             // The upper 3x3 of the result comes entirely from a quaternion taken from this matrix,
-            // not from M directly. The translation is read beforehand and added back with Prepend,
-            // so the new column 3 is the rotation's first three columns applied to T3D plus the
-            // rotation matrix's own column 3.
+            // not from M directly. The translation is read beforehand and added back with Append,
+            // so the new column 3 is T3D itself and the matrix keeps its position.
             Quaternion quat = Quaternion.FromRotationMatrix(this);
             Point3D T = T3D;
             Matrix4 M2 = quat.ToRotationMatrix4();
 
-            M2.Translate(T, Matrix4Order.Prepend);
+            M2.Translate(T, Matrix4Order.Append);
 
             return M2;
         }
@@ -1575,11 +1574,12 @@ namespace melveLia.Math3D
         /// </summary>        
         public static Matrix4 SkewMatrix(float skewX, float skewY, float skewZ)
         {
-            // Only M[0,1] differs from the identity, so a point maps to (x + skewX·y, y, z).
+            // M[0,1], M[1,2] and M[2,0] hold the three skews, so a point maps to
+            // (x + skewX·y, y + skewY·z, z + skewZ·x).
             return new Matrix4(
                 1.0f, skewX, 0, 0,
-                0, 1.0f, 0, 0,
-                0, 0, 1.0f, 0,
+                0, 1.0f, skewY, 0,
+                skewZ, 0, 1.0f, 0,
                 0, 0, 0, 1.0f
              );
         }
@@ -1761,19 +1761,18 @@ namespace melveLia.Math3D
 
                 // Fills the upper 3x3 from the normalised axis, sine and cosine. The diagonal is
                 // (1 - c)·axis² + c, and each off-diagonal pair differs only in the sign of the
-                // sine term. Worked case: π/2 about (0,0,1) gives m[0,1] = 1 and m[1,0] = -1, so
-                // TransformPoint maps (1,0,0) to (0,-1,0), whereas RotationZ with the same angle
-                // turns it to (0,1,0).
+                // sine term. Worked case: π/2 about (0,0,1) gives m[0,1] = -1 and m[1,0] = 1, so
+                // TransformPoint maps (1,0,0) to (0,1,0), as RotationZ with the same angle does.
                 m[0, 0] = (one_c * xx) + c;
-                m[1, 0] = (one_c * xy) - zs;
-                m[2, 0] = (one_c * zx) + ys;
+                m[1, 0] = (one_c * xy) + zs;
+                m[2, 0] = (one_c * zx) - ys;
 
-                m[0, 1] = (one_c * xy) + zs;
+                m[0, 1] = (one_c * xy) - zs;
                 m[1, 1] = (one_c * yy) + c;
-                m[2, 1] = (one_c * yz) - xs;
+                m[2, 1] = (one_c * yz) + xs;
 
-                m[0, 2] = (one_c * zx) - ys;
-                m[1, 2] = (one_c * yz) + xs;
+                m[0, 2] = (one_c * zx) + ys;
+                m[1, 2] = (one_c * yz) - xs;
                 m[2, 2] = (one_c * zz) + c;
             }
 

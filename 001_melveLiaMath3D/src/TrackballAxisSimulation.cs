@@ -105,9 +105,9 @@ namespace melveLia.Math3D {
 			if ( normOldLocation != normNewLocation ) {
 				Point3D a = new Point3D(normOldLocation, Projektion2Sphere(normOldLocation, trackballRadius)); // the old mouse Location on the sphere.
 				Point3D b = new Point3D(normNewLocation, Projektion2Sphere(normNewLocation, trackballRadius)); // the new mouse Location on the sphere.
-				// Crossing b with a, rather than a with b, sets the axis direction and therefore
-				// the sign of the rotation.
-				Point3D crossXY = Point3D.Cross(b, a);
+				// Crossing a with b gives the axis that turns a towards b, so the point under the
+				// mouse follows it.
+				Point3D crossXY = Point3D.Cross(a, b);
 				// For two points on a sphere of radius r, the chord between them equals 2r times
 				// the sine of half the angle between them, so this value is that half-angle sine.
 				// Example with r 0.8, a (0,0,0.8) and b (0.8,0,0): the chord is 1.131, and

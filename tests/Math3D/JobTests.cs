@@ -53,6 +53,8 @@ namespace tests.Math3D {
 			Near(-1, 0, 0, shifted * new Point3D(-1, 0, 0));
 			Near(1, 0, 0, shifted * Point3D.Origin);
 			Near(0, 1, 0, Matrix4.CrossMatrix(ez) * ex);
+			Near(0, 1, 0, Matrix4.RotationMatrix((float)(Math.PI / 2), ez) * ex);
+			Near(1, 3, 4, Matrix4.SkewMatrix(0, 2, 3) * new Point3D(1, 1, 1));
 		}
 
 		[Fact]
@@ -64,6 +66,7 @@ namespace tests.Math3D {
 			m.T3D = new Point3D(1, 2, 3);
 			Assert.Equal(Point3D.Origin, m.RotationMatrix().T3D);
 			Assert.Equal(new Point3D(1, 2, 3), m.TranslationMatrix().T3D);
+			Near(1, 2, 3, m.OrthogonalMatrix().T3D);
 		}
 
 		[Fact]
@@ -154,6 +157,8 @@ namespace tests.Math3D {
 			Assert.Equal(90, r.RotationDeg, 3);
 			Assert.Equal(0, r.ReprojectError(from, to), 4);
 			Near(0, 1, 0, r.ToMatrix() * ex);
+			Point2D[] back = { new Point2D(-0.7071f, 0.7071f), new Point2D(0.7071f, -0.7071f) };
+			Assert.Equal(135, GeometricTransformEstimator.FindAffine2DTransform(from, back, Attr.Rotation).RotationDeg, 2);
 			Assert.Equal("R:0.000°  T:0.0000; 0.0000  S:0.0000; 0.0000", Invariant(new GeometricTransformEstimator.Transform2D().ToString));
 		}
 
