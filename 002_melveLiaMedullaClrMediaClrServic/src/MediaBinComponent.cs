@@ -90,6 +90,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			BinClips = null;
 			SelectedClips = null;
 			CaretMediaService = null;
+			CaretMediaProperty = null;
 		}
 
 		/// <summary>

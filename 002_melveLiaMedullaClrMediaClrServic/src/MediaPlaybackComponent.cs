@@ -44,6 +44,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			Playing = false;
 			PlayingChanged = null;
 			PlayStatusChanged = null;
+			MediaPropertyService = null;
 		}
 	
 		/// <summary>

@@ -43,6 +43,9 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			// Without media the frame rate defaults to NTSC 29.97, matching the default time
 			// codes.
 			FrameRate = Rational.RateNtsc2997;
+			// Started here for a component created in code; BeginInit stops it again until
+			// EndInit.
+			textUpdateTimer.Start();
 		}
 
 		private void PrvDispose()
@@ -87,6 +90,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 		public void BeginInit()
 		{
 			Initialized = false;
+			textUpdateTimer.Stop();
 		}
 
 		public void EndInit()
@@ -96,6 +100,11 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			// design time.
 			if(!DesignMode) {
         textUpdateTimer.Start();
+			}
+			// A service linked during initialization is read now, as the setter would have.
+			if((mMediaService != null) && (mMediaService.Media != null)) {
+				MediaCount++;
+				UpdateProperties(true);
 			}
 		}
 

@@ -473,7 +473,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			if (MasterMediaService == null) {
 				Close();
 			}
-		 	Media = null;
+		 	mMedia = null;
 		 	MasterMediaService = null;
 		 	MediaChangedEvent = null;
 		 	PropertyTickEvent = null;

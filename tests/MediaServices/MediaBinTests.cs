@@ -138,5 +138,33 @@ namespace tests.MediaServices {
 			rig.Property.MediaTime = 0.2m;
 			Assert.False(rig.Playback.Playing);
 		}
+
+		[Fact]
+		public void PropertyComponentReadsItsServiceAfterInitAndBuildsItsTextsWithoutInit() {
+			rig.Source.AddMedia(rig.Avi("a.avi", 50));
+			using (MediaPropertyComponent late = new MediaPropertyComponent(), plain = new MediaPropertyComponent()) {
+				late.BeginInit();
+				late.MediaService = rig.Service;
+				late.EndInit();
+				Assert.Equal(2m, late.MediaDuration);
+				plain.MediaService = rig.Service;
+				for (Stopwatch watch = Stopwatch.StartNew(); watch.ElapsedMilliseconds < 600; ) Application.DoEvents();
+				Assert.Equal("32x24 : 1.000", plain.VideoFormatText);
+			}
+		}
+
+		[Fact]
+		public void DisposedComponentsLetGoOfTheServicesTheyAreLinkedTo() {
+			rig.Source.AddMedia(rig.Avi("a.avi", 5));
+			MediaServiceComponent linked = new MediaServiceComponent { MasterMediaService = rig.Service };
+			MediaPlaybackComponent playback = new MediaPlaybackComponent { MediaPropertyService = rig.Property };
+			MediaBinComponent bin = new MediaBinComponent { CaretMediaProperty = rig.Property };
+			linked.Dispose();
+			playback.Dispose();
+			bin.Dispose();
+			Assert.NotNull(rig.Service.Media);
+			Assert.Null(playback.MediaPropertyService);
+			Assert.Null(bin.CaretMediaProperty);
+		}
 	}
 }
