@@ -410,6 +410,7 @@ using melveLia.pSystemClr.ContainerClr;
 						mDisplayFrame.Close();
 					}
 					mDisplayFrame = value;
+					FrameBitmap = null;
 					
 					if(Initialized) {
 						if(!Disposing) {
@@ -672,6 +673,8 @@ using melveLia.pSystemClr.ContainerClr;
 				}
 				g.CompositingQuality = CompositingQuality.HighQuality;
 				g.DrawImage(this.BackgroundImage, bounds, 0, 0, this.BackgroundImage.Width, this.BackgroundImage.Height, GraphicsUnit.Pixel, attributes);
+				if(attributes != null)
+					attributes.Dispose();
 			}
 		}
 		
@@ -708,6 +711,7 @@ using melveLia.pSystemClr.ContainerClr;
 				using(Brush textBrush = new SolidBrush(fgColor)) {
 					g.DrawString(text, this.Font, textBrush, this.ClientRectangle, sf);
 				}
+				sf.Dispose();
 			}
 		}
 		
@@ -736,6 +740,7 @@ using melveLia.pSystemClr.ContainerClr;
 				using(Brush textBrush = new SolidBrush(ol.FgColor == Color.Transparent ? this.ForeColor : ol.FgColor)) {
 					g.DrawString(ol.Text, font, textBrush, textBounds, sf);
 				}
+				sf.Dispose();
 			}
 		}
 		
@@ -1221,6 +1226,7 @@ using melveLia.pSystemClr.ContainerClr;
 					lastPlayTC = paintedTimeCode;
 				}
 			}
+			g.Dispose();
 		}
 		
 		private void PlaybackRenderThreadFunc()
@@ -1389,6 +1395,8 @@ using melveLia.pSystemClr.ContainerClr;
 					}
 				}
 			}
+			if(DecoderList != null)
+				DecoderList.Dispose();
 		}
 		
 		private void ResetPlaybackParms()
@@ -1766,7 +1774,7 @@ using melveLia.pSystemClr.ContainerClr;
 					for(i = PlayFrames.Count; --i >= 0;) {
 						decimal iTDif = displayFrameTime - PlayFrames[i].Time;
 						decimal iTimeAbs = Math.Abs(iTDif);
-						if(iTimeAbs > tDif && iTDif > 0 && iTDif < frameStepTime) {
+						if(iTimeAbs > tDif && iTDif > 0) {
 							// Haengt hinter Bild und kann geloescht werden
 							// Bild kann weg
 							UglyFrames.Add(PlayFrames[i]);
@@ -1839,7 +1847,15 @@ using melveLia.pSystemClr.ContainerClr;
 				return;
 			}
 
-			if(this.MediaService == null || this.Media == null) {
+			if(this.MediaService == null) {
+				// A frame set explicitly is kept; its bitmap is made here, as for a frame read
+				// below.
+				if(this.DisplayFrame != null && this.FrameBitmap == null) {
+					this.RedawRequired = true;
+					this.FrameBitmap = (FrameToBitmap != null) ? FrameToBitmap(this.DisplayFrame) : DisplayFrame.CreateBitmap(this.mDisplayFieldType);
+				}
+			}
+			else if(this.Media == null) {
 				this.DisplayFrame = null;
 			}
 			else {
@@ -2002,12 +2018,12 @@ using melveLia.pSystemClr.ContainerClr;
 				if(LastDisplayOption == null)
 					return;
 				
-				GraphicsState state = g.Save();
 				for(int i = 0; i < Editors.Count; i++) {
 					if(Editors[i].Visisble) {
+						GraphicsState state = g.Save();
 						Editors[i].OnPaint(this, g);
-						// The graphics state is restored after each editor, so transforms or clips
-						// set by one editor do not leak into the next.
+						// The graphics state is saved before and restored after each editor, so
+						// transforms or clips set by one editor do not leak into the next.
 						g.Restore(state);
 					}
 				}

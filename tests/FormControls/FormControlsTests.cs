@@ -206,6 +206,25 @@ namespace tests.FormControls {
 		}
 
 		[Fact]
+		public void ViewWithoutServiceShowsTheFrameSetOnIt() {
+			string red = Path.Combine(rig.Dir, "red.png");
+			using (Bitmap image = new Bitmap(32, 24)) {
+				using (Graphics g = Graphics.FromImage(image)) g.Clear(Color.Red);
+				image.Save(red);
+			}
+			ISuperMedia media = SuperMedia.FromPath(red);
+			using (FrameViewControl view = new FrameViewControl { Size = new Size(64, 48) })
+			using (Bitmap shot = new Bitmap(64, 48)) {
+				form.Controls.Add(view);
+				view.DisplayFrame = media.GetDisplayVideoFrame(0m);
+				for (System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew(); watch.ElapsedMilliseconds < 300; ) Application.DoEvents();
+				view.DrawToBitmap(shot, new Rectangle(Point.Empty, shot.Size));
+				Assert.Equal(Color.Red.ToArgb(), shot.GetPixel(32, 24).ToArgb());
+			}
+			media.Close();
+		}
+
+		[Fact]
 		public void OptionMenuFlipsTheViewsOptionAndGivesBackItsMenu() {
 			using (FrameViewControl view = new FrameViewControl())
 			using (ContextMenuStrip earlier = new ContextMenuStrip())
