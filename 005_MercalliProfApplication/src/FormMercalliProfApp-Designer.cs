@@ -2072,10 +2072,10 @@ namespace MercalliProfApplication
             // 
             // updateCheck
             // 
-            this.updateCheck.DownloadPath = "http://updates.example/support/mercalli-40-version.txt";
-            this.updateCheck.HistoryPath = "http://updates.example/gb/history-mercalli-40.html";
-            this.updateCheck.Setup32bitPath = "http://updates.example/support/mercalli/mercalli-40-sal32bit.exe";
-            this.updateCheck.Setup64bitPath = "http://updates.example/support/mercalli/mercalli-40-sal64bit.exe";
+            this.updateCheck.DownloadPath = "https://updates.example/support/mercalli-40-version.txt";
+            this.updateCheck.HistoryPath = "https://updates.example/gb/history-mercalli-40.html";
+            this.updateCheck.Setup32bitPath = "https://updates.example/support/mercalli/mercalli-40-sal32bit.exe";
+            this.updateCheck.Setup64bitPath = "https://updates.example/support/mercalli/mercalli-40-sal64bit.exe";
             this.updateCheck.DataChanged += new System.EventHandler(this.updateCheck_DataChanged);
             // 
             // frameViewOptionMenu

@@ -931,14 +931,16 @@ namespace MercalliProfApplication
                     mediaTranscodeService.Profile = Properties.Settings.Default.MediaTranscodeProfile;
 
                     Object value;
-                    Microsoft.Win32.RegistryKey form = Application.UserAppDataRegistry.CreateSubKey("form");
-                    value = form.GetValue("TimelineVisible", 1);
-                    // The registry values are cast to Int32; a value of another type throws and
-                    // the rest is skipped, logged by the catch.
-                    SetTimelineVisible((Int32)value != 0);
+                    using (Microsoft.Win32.RegistryKey form = Application.UserAppDataRegistry.CreateSubKey("form"))
+                    {
+                        value = form.GetValue("TimelineVisible", 1);
+                        // The registry values are cast to Int32; a value of another type throws and
+                        // the rest is skipped, logged by the catch.
+                        SetTimelineVisible((Int32)value != 0);
 
-                    value = form.GetValue("ArmaturesVisible", 1);
-                    SetArmaturesVisible((Int32)value != 0);
+                        value = form.GetValue("ArmaturesVisible", 1);
+                        SetArmaturesVisible((Int32)value != 0);
+                    }
                 }
                 catch (Exception e)
                 {

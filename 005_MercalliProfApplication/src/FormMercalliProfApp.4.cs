@@ -51,9 +51,11 @@ namespace MercalliProfApplication
 
                     // CreateSubKey opens the key if it already exists, so repeated saves overwrite
                     // the same values. Visibility is stored as a DWORD of 0 or 1.
-                    RegistryKey key = Application.UserAppDataRegistry.CreateSubKey("form");
-                    key.SetValue("TimelineVisible", GetTimelineVisible()?1:0,RegistryValueKind.DWord);
-                    key.SetValue("ArmaturesVisible", GetArmaturesVisible() ? 1 : 0, RegistryValueKind.DWord);
+                    using (RegistryKey key = Application.UserAppDataRegistry.CreateSubKey("form"))
+                    {
+                        key.SetValue("TimelineVisible", GetTimelineVisible()?1:0,RegistryValueKind.DWord);
+                        key.SetValue("ArmaturesVisible", GetArmaturesVisible() ? 1 : 0, RegistryValueKind.DWord);
+                    }
                 }
                 catch (Exception ex)
                 {

@@ -68,8 +68,8 @@ private void exportSingleFilesRibbonGroupCheckBox_Click(object sender, System.Ev
   if (DisableNotifyCount == 0 && !DesignMode)
   {
     melveLia.MedullaClr.Medulla.VerboseEvent("exportSingleFilesRibbonGroupCheckBox_Click");
-    // The single-files setting is the inverse of the monolithic check box, not the one that was
-    // clicked, so the two boxes have to be kept opposite elsewhere.
+    // Only the monolithic check box is wired to this handler; single files are made while it is
+    // clear.
     mediaTranscodeService.CreateSingleFiles = !exportMonolithicFileRibbonGroupCheckBox.Checked;
   }
 }
