@@ -88,7 +88,7 @@ namespace melveLia.UI.Controls {
       }
     }
     Padding mMargin = new Padding(2);
-    [DefaultValue(typeof(Padding), "")]
+    [DefaultValue(typeof(Padding), "2, 2, 2, 2")]
     [Category("Behavior")]
     [Browsable(true)]
     public Padding Margin {
