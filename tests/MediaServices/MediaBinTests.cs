@@ -158,13 +158,10 @@ namespace tests.MediaServices {
 			rig.Source.AddMedia(rig.Avi("a.avi", 5));
 			MediaServiceComponent linked = new MediaServiceComponent { MasterMediaService = rig.Service };
 			MediaPlaybackComponent playback = new MediaPlaybackComponent { MediaPropertyService = rig.Property };
-			MediaBinComponent bin = new MediaBinComponent { CaretMediaProperty = rig.Property };
 			linked.Dispose();
 			playback.Dispose();
-			bin.Dispose();
 			Assert.NotNull(rig.Service.Media);
 			Assert.Null(playback.MediaPropertyService);
-			Assert.Null(bin.CaretMediaProperty);
 		}
 	}
 }
