@@ -101,10 +101,9 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			if(!DesignMode) {
         textUpdateTimer.Start();
 			}
-			// A service linked during initialization is read now, as the setter would have.
+			// A service linked during initialization is read now, as on its media change.
 			if((mMediaService != null) && (mMediaService.Media != null)) {
-				MediaCount++;
-				UpdateProperties(true);
+				mMediaService_MediaChanged(this, EventArgs.Empty);
 			}
 		}
 
