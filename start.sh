@@ -2,6 +2,6 @@
 # Builds the application and starts it under Mono; the arguments (media files to open) are passed on.
 set -e
 DIR="$(cd "$(dirname "$0")" && pwd)"
-dotnet build "$DIR/005_MercalliProfApplication/MercalliProfApplication.csproj" -c Debug -nologo -v q
+dotnet build "$DIR/MercalliProfApplication/MercalliProfApplication.csproj" -c Debug -nologo -v q
 export MONO_IOMAP=all
-exec mono "$DIR/005_MercalliProfApplication/bin/Debug/net48/MercalliProfApplication.exe" "$@"
+exec mono "$DIR/MercalliProfApplication/bin/Debug/net48/MercalliProfApplication.exe" "$@"
