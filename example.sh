@@ -1,5 +1,5 @@
 #!/bin/sh
-# Builds and runs the short example of the 3D math library (001).
+# Builds and runs the short example of the 3D math library (melveLia.Math3D).
 set -e
 cd "$(dirname "$0")"
 dotnet build melveLia.Math3D/example -nologo -v q
