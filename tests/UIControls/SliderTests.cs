@@ -6,7 +6,7 @@ using melveLia.UI.Controls;
 using melveLia.UI.Controls.ZoomSlider;
 using Xunit;
 
-namespace tests.Core {
+namespace tests.UIControls {
 	public class SliderTests {
 		[Fact]
 		public void ShapeRepaintsItsControlOnlyWhenTextChanges() {

@@ -10,7 +10,7 @@ namespace melveLia.UI.Controls {
     Background
   };
 
-  #region  Point
+  #region  Shape
   /// <summary>
   /// Holds one shape's look and placement; every setter repaints the owning control only when the
   /// value really changes, so reassigning the same value costs no redraw.
