@@ -11,8 +11,8 @@ using melveLia.pSystemClr;
 namespace melveLia.MercalliUI
 {
 	/// <summary>
-	/// The viewer of the caret clip: 004's <see cref="FrameViewControl"/>, joined to the media of
-	/// <see cref="Service"/>, shows each frame as <see cref="MercalliMediaServiceComponent.RenderView"/> makes it
+	/// The viewer of the caret clip: the media form controls' <see cref="FrameViewControl"/>, joined to the
+	/// media of <see cref="Service"/>, shows each frame as <see cref="MercalliMediaServiceComponent.RenderView"/> makes it
 	/// (result, source or a split view, turned, with badges). <see cref="DisplayScale"/> zooms the picture
 	/// (1 fits it into the viewer; above 1 it scrolls, with <see cref="ScrollEnlargement"/> room around it); the
 	/// mouse wheel zooms as well. Controls added to <see cref="OverlayControls"/> dock to an edge of the viewer.
