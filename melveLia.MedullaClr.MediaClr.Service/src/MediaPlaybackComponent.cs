@@ -232,7 +232,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 
 		private decimal SystemTime {
 			[DebuggerStepThrough]
-			get { return (decimal)(double)Performence.PerformanceTime();  }
+			get { return (decimal)Performence.PerformanceTime();  }
 		}
 		
 		private decimal FrameRate {
