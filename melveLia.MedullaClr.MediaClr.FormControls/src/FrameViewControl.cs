@@ -435,7 +435,7 @@ using melveLia.pSystemClr.ContainerClr;
 				if(this.MediaProperty != null)
 					return MediaProperty.MediaTime;
 					
-				return new decimal(0);
+				return decimal.Zero;
 			}
 		}
 		
@@ -614,7 +614,7 @@ using melveLia.pSystemClr.ContainerClr;
 		{
 			// decimal.MaxValue marks the cached frame time as stale, so the next comparison always
 			// triggers a new read.
-			DisplayFrameTimeCode = new decimal(-1, -1, -1, false, 0);
+			DisplayFrameTimeCode = decimal.MaxValue;
 			if(AsynRefresh) {
 				RedawRequired = true;
 			}
@@ -1446,7 +1446,7 @@ using melveLia.pSystemClr.ContainerClr;
 			PlaybackPredDisplayFrameTime = SystemTime;
 			PlaybackCurrDisplayFrameTime = SystemTime;
 			
-			PlaybackLastDisplayedFrameTime = new decimal(-1);
+			PlaybackLastDisplayedFrameTime = decimal.MinusOne;
 			
 			// Threads that already finished cannot be restarted and are replaced with new ones.
 			if(PlaybackTriggerThread != null && !PlaybackTriggerThread.IsAlive) {
@@ -1766,7 +1766,7 @@ using melveLia.pSystemClr.ContainerClr;
 					decimal tSpan;
 					decimal tDif = frameStepTime * 3;
 					// yMin starts at decimal.MaxValue, so the first candidate frame always wins.
-					decimal yMin = new decimal(-1, -1, -1, false, 0);
+					decimal yMin = decimal.MaxValue;
 					int fYMin = -1;
 					int i;
 					// Scan every buffered frame. Stale frames are collected for deletion, and the
@@ -2348,7 +2348,7 @@ using melveLia.pSystemClr.ContainerClr;
 				// In NewRenderFrame mode an invalidate also forces the frame to be read again.
 				// CacheRenderFrame repaints the cached frame.
 				if(InvalidateMode == InvalidateModeType.NewRenderFrame) {
-					this.DisplayFrameTimeCode = new decimal(-1, -1, -1, false, 0);
+					this.DisplayFrameTimeCode = decimal.MaxValue;
 				}
 				base.Invalidate();
 			}
