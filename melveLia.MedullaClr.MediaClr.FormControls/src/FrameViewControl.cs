@@ -190,7 +190,7 @@ using melveLia.pSystemClr.ContainerClr;
 				this.ClearDisplayText();
 			}
 			else {
-				Overlay ol = new melveLia.MedullaClr.MediaClr.FormControls.FrameViewControl.Overlay(mMediaService.ErrorText, StyleType.Error);
+				Overlay ol = new Overlay(mMediaService.ErrorText, StyleType.Error);
 				
 				if(mMediaService.ErrorExtension == MediaServiceComponent.ErrorExtensionType.NoCodec) {
 					ol.Click+= new EventHandler(OverlayClick_InstallRecommendedCodecs);
@@ -1133,8 +1133,8 @@ using melveLia.pSystemClr.ContainerClr;
 				decimal displayRange = MediaProperty.MediaCutOutTime - MediaProperty.MediaCutInTime;
 				// The forecast window is 60% of the cut range, clamped to 0.8–5 s. Examples: a 3 s
 				// range gives 1.8 s, 0.5 s gives 0.8 s, and 20 s gives 5 s.
-				MaxForcastTime = Math.Min((decimal)5.0, //sek.
-				                          Math.Max((decimal)0.8, displayRange * 6 / 10));
+				MaxForcastTime = Math.Min(5m, //sek.
+				                          Math.Max(0.8m, displayRange * 6 / 10));
 				
 				double delayTime;
 				TimeCode paintedTimeCode;
@@ -1206,7 +1206,7 @@ using melveLia.pSystemClr.ContainerClr;
 				
 				if(Medulla.Verbose) {
 					Medulla.VerboseWriteLine("PlaybackTriggerThreadFunc "+MedullaMedia.SmpteTimeCodeTextFrom(currPlubackTimeCode) +
-					                   " Waited: " + Math.Round(((double)delayTime), 4) +
+					                   " Waited: " + Math.Round(delayTime, 4) +
 					                   " Step:" + PlaybackFrameStep + 
 					                   " LostFrame:" + SkipFrameCount +
 					                   (bRepaintFrame ? " Painted" : "")+
@@ -1547,10 +1547,8 @@ using melveLia.pSystemClr.ContainerClr;
 			// Elapsed frames are truncated toward zero. Example: 0.99 s at rate 25 gives 24
 			// frames, so the timecode stays on a frame until that frame has fully elapsed.
 			long calcTcValue = (long)(sysDelta * PlaybackRate.RateDouble);
-			TimeCode pBTCo = new TimeCode(calcTcValue * PlaybackTimeCode.Step + PlaybackTimeCode.Value, 
-			                              PlaybackTimeCode.Step, PlaybackTimeCode.Scale);
-			
-			return pBTCo;
+			return new TimeCode(calcTcValue * PlaybackTimeCode.Step + PlaybackTimeCode.Value, 
+			                    PlaybackTimeCode.Step, PlaybackTimeCode.Scale);
 		}
 		
 		private double PlaybackFrameDelayToNextFrame(TimeCode frameTC, int frameStep)
@@ -2289,7 +2287,7 @@ using melveLia.pSystemClr.ContainerClr;
 			}
 			
 			// One display pixel in world units is 2 / size. Example: 200 px wide gives 0.01.
-			return new PointF(2.0f / (float)LastDisplayOption.DrawBounds.Width, 2.0f / (float) LastDisplayOption.DrawBounds.Height);
+			return new PointF(2.0f / LastDisplayOption.DrawBounds.Width, 2.0f / LastDisplayOption.DrawBounds.Height);
 		}
 		
 		public PointF GetVideoFrameUnitPixel()
@@ -2298,7 +2296,7 @@ using melveLia.pSystemClr.ContainerClr;
 				return new PointF(1, 1);
 			}
 			
-			return new PointF(2.0f / (float)LastDisplayOption.VideoFrameBounds.Width, 2.0f / (float) LastDisplayOption.VideoFrameBounds.Height);
+			return new PointF(2.0f / LastDisplayOption.VideoFrameBounds.Width, 2.0f / LastDisplayOption.VideoFrameBounds.Height);
 		}
 		
 		public float GetDisplayAspectRatio()
@@ -2308,7 +2306,7 @@ using melveLia.pSystemClr.ContainerClr;
 			}
 			
 			// The ratio is height over width, for example 0.5625 for 1920×1080 bounds.
-			return (float)LastDisplayOption.DrawBounds.Height / (float)LastDisplayOption.DrawBounds.Width;
+			return (float)LastDisplayOption.DrawBounds.Height / LastDisplayOption.DrawBounds.Width;
 		}
 		
 		private static readonly Cursor HiddenCursor = new Cursor((new System.IO.MemoryStream(melveLia.MedullaClr.MediaClr.FormControls.Properties.Resources.BlankCursor)));
