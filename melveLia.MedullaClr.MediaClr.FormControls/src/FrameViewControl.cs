@@ -1301,19 +1301,19 @@ using melveLia.pSystemClr.ContainerClr;
 				else {				
 					if(lastTC != currPlaybackTimeCode) {
 						decimal s = currPlaybackTimeCode.Time;
-						bool newShoot = false;
+						bool alreadyRendered = false;
 						
 						lock(this) {
 							for(int i = PlayFrames.Count; --i >= 0; ) {
 								// A buffered frame within half a frame interval of s counts as
 								// already rendered, so it is not decoded twice.
 								if(Math.Abs(PlayFrames[i].Time - s) < addTimeToNextFrame / 2) {
-									newShoot = true;
+									alreadyRendered = true;
 									break;
 								}
 							}
 						}
-						if(!newShoot) {
+						if(!alreadyRendered) {
 							double tm = this.SystemTime;
 							ComObject fr = MedullaMedia.GetVideoFrameFormDecoder(DecoderList, s, MediaParam.MediaFormat_BGR_UNIT8);
 							if(fr != null) {
@@ -1728,12 +1728,12 @@ using melveLia.pSystemClr.ContainerClr;
 			// render thread disposes of.
 			if(UglyFrames.Count > 0) {
 				lock(this) {
-					foreach(PlayFrame unysFrame in UglyFrames) {
+					foreach(PlayFrame uglyFrame in UglyFrames) {
 						if(Medulla.Verbose) {
-							Medulla.VerboseWriteLine("PaintFrameSyncThread Delete UglyFrame: " + PlaybackSmpteTimeCodeTextFromTime(unysFrame.TimeCode));
+							Medulla.VerboseWriteLine("PaintFrameSyncThread Delete UglyFrame: " + PlaybackSmpteTimeCodeTextFromTime(uglyFrame.TimeCode));
 						}
-						DelPlayFrames.Add(unysFrame);
-						PlayFrames.Remove(unysFrame);
+						DelPlayFrames.Add(uglyFrame);
+						PlayFrames.Remove(uglyFrame);
 					}
 				}
 				UglyFrames.Clear();
