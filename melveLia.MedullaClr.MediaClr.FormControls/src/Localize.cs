@@ -722,9 +722,7 @@ public class FormTranscodeProgress : Form, IMediaTranscodeProgressForm, IDisposa
 		{
 			int x, y;
 
-			Point ownerLocation = Owner.Location;
-
-			x = ownerLocation.X + (Owner.Size.Width - Size.Width) / 2;
+			x = Owner.Location.X + (Owner.Size.Width - Size.Width) / 2;
 			y = Owner.Location.Y + (Owner.Size.Height - Size.Height) / 2;
 
 			if (x < 0) { x = 0; }
