@@ -32,7 +32,7 @@ public static class Localize
 
 	/// <summary>
 	/// Holds the chosen table: null until TextArray first reads it, then reused by every getter.
-	/// The shown code never resets it, so a later change of the user's language is not picked up.
+	/// Nothing resets it, so a later change of the user's language is not picked up.
 	/// </summary>
 	static string[] mTextArray;
 
