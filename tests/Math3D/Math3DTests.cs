@@ -7,14 +7,14 @@ using Attr = melveLia.Math3D.GeometricTransformEstimator.Attr;
 
 namespace tests.Math3D {
 	/// <summary>
-	/// One test per job of the Math3D library.
+	/// One test per area of the Math3D library.
 	/// </summary>
-	public class JobTests {
+	public class Math3DTests {
 		static readonly Point3D ex = new Point3D(1, 0, 0), ey = new Point3D(0, 1, 0), ez = new Point3D(0, 0, 1);
 		static readonly Quaternion q = Quaternion.FromAxisAngle(ez, Math.PI / 2);
 
 		[Fact]
-		public void J1_MatrixConstructionAndAlgebra() {
+		public void MatrixConstructionAndAlgebra() {
 			Matrix4 m = new Matrix4(2, 3, new float[] { 1, 2, 3, 4, 5, 6 });
 			Row(m, 0, 1, 2, 3, 0);
 			Row(m, 1, 4, 5, 6, 0);
@@ -30,7 +30,7 @@ namespace tests.Math3D {
 		}
 
 		[Fact]
-		public void J2_BuildingTransformsAndMappingPoints() {
+		public void BuildingTransformsAndMappingPoints() {
 			Matrix4 m = Matrix4.Identity;
 			m.RotationZ((float)(Math.PI / 2));
 			Near(0, 1, 0, m * ex);
@@ -58,7 +58,7 @@ namespace tests.Math3D {
 		}
 
 		[Fact]
-		public void J3_InspectingAndPrintingAMatrix() {
+		public void InspectingAndPrintingAMatrix() {
 			Matrix4 m = Quaternion.FromEulerAnglesInDeg(30, 0, 0).ToRotationMatrix4();
 			Near(30, 0, 0, m.EulerAnglesDeg);
 			Near(0, 0.8660f, 0.5f, m * ey);
@@ -70,7 +70,7 @@ namespace tests.Math3D {
 		}
 
 		[Fact]
-		public void J4_QuaternionRotationConversionInterpolation() {
+		public void QuaternionRotationConversionInterpolation() {
 			Near(0, 1, 0, q * ex);
 			Assert.Equal(1, q.ToRotationMatrix4()[1, 0], 4);
 			Assert.Equal(90, q.AngleInDeg, 3);
@@ -90,7 +90,7 @@ namespace tests.Math3D {
 		}
 
 		[Fact]
-		public void J5_RotationVector() {
+		public void RotationVector() {
 			Near(0, 1, 0, new Rodrigues(0, 0, (float)(Math.PI / 2)).ToRotationMatrix4() * ex);
 			Rodrigues r = Rodrigues.FromQuaternion(q);
 			Near(0, 0, 1.5708f, (Point3D)r);
@@ -99,7 +99,7 @@ namespace tests.Math3D {
 		}
 
 		[Fact]
-		public void J6_RigidPoseComposition() {
+		public void RigidPoseComposition() {
 			Vector3Quaternion ab = new Vector3Quaternion(ex, q) * new Vector3Quaternion(ex, Quaternion.Identity);
 			Near(1, 1, 0, ab.Vector);
 			Quat(q.W, q.X, q.Y, q.Z, ab.Rotation);
@@ -107,7 +107,7 @@ namespace tests.Math3D {
 		}
 
 		[Fact]
-		public void J7_PlueckerLineMatrix() {
+		public void PlueckerLineMatrix() {
 			Matrix4 l = Pluecker.L_From(Point3D.Origin, ex);
 			Row(l, 0, 0, 0, 0, -1);
 			Row(l, 3, 1, 0, 0, 0);
@@ -119,7 +119,7 @@ namespace tests.Math3D {
 		}
 
 		[Fact]
-		public void J8_RollingShutterDistortion() {
+		public void RollingShutterDistortion() {
 			CmosSensor.RsDistortion still = CmosSensor.RollingShutterModelDistortion(null, null, 1, -1, 1, 1,
 				new Point3D(0, 0.5f, 2), Point3D.Origin, Quaternion.Identity, Point3D.Origin);
 			Near(0, 0.25f, 1, still.SensorPoint);
@@ -142,7 +142,7 @@ namespace tests.Math3D {
 		}
 
 		[Fact]
-		public void J9_FittingA2DSimilarityTransform() {
+		public void FittingA2DSimilarityTransform() {
 			Attr all = Attr.Translate | Attr.Rotation | Attr.Scale;
 			Point2D[] grid = { new Point2D(100, 100), new Point2D(200, 100), new Point2D(100, 200), new Point2D(200, 200) };
 			Point2D[] moved = Array.ConvertAll(grid, p => p + new Point2D(5, -2));
@@ -163,14 +163,14 @@ namespace tests.Math3D {
 		}
 
 		[Fact]
-		public void J10_VirtualTrackball() {
+		public void VirtualTrackball() {
 			Near(0.5f, 0, 0.8660f, TrackballAxisSimulation.RotationMatrix(Point2D.Origin, new Point2D(0.4f, 0)) * ez);
 			Near(0.5f, 0, 0.8660f, TrackballAxisSimulation.TrackMatrix(new PointF(100, 100), new PointF(140, 100), new Size(200, 200)) * ez);
 			Assert.True(TrackballAxisSimulation.RotationMatrix(new Point2D(0.2f, 0.1f), new Point2D(0.2f, 0.1f)).IsIdentity);
 		}
 
 		[Fact]
-		public void J11_CameraLocationWithChangeEvents() {
+		public void CameraLocationWithChangeEvents() {
 			CameraLocation cam = new CameraLocation();
 			string log = "";
 			cam.XLocationChanged += (s, e) => log += "X";
@@ -193,7 +193,7 @@ namespace tests.Math3D {
 		}
 
 		[Fact]
-		public void J12_ModifierComponentEditsAMatrixAboutAPivot() {
+		public void ModifierComponentEditsAMatrixAboutAPivot() {
 			Matrix4ModifierComponent mod = new Matrix4ModifierComponent();
 			string log = "";
 			mod.MatrixChanged += (s, e) => log += "M";
@@ -222,7 +222,7 @@ namespace tests.Math3D {
 		}
 
 		[Fact]
-		public void J13_MaskedStatisticsAndPointArrays() {
+		public void MaskedStatisticsAndPointArrays() {
 			float mean, dev;
 			M3DUtil.MeanStdDev(new float[] { 1, 2, 3 }, new[] { true, false, true }, out mean, out dev);
 			Assert.Equal(2, mean, 4);
