@@ -129,15 +129,15 @@ namespace melveLia.Math3D
         {
             [DebuggerStepThrough]
             get {
-                float sqy = 2 * Y;
-                float sqz = 2 * Z;
-                float xz = sqy * W;
-                float xw = sqz * W;
-	            float yx = sqy * X;
-	            float zx = sqz * X;
-	            float yy = sqy * Y;
-	            float zz = sqz * Z;      
-	            return new Point3D(1 - (yy + zz), yx + xw, zx - xz);
+                float y2 = 2 * Y;
+                float z2 = 2 * Z;
+                float yw = y2 * W;
+                float zw = z2 * W;
+	            float xy = y2 * X;
+	            float xz = z2 * X;
+	            float yy = y2 * Y;
+	            float zz = z2 * Z;      
+	            return new Point3D(1 - (yy + zz), xy + zw, xz - yw);
             }
         } //prop
 
@@ -149,16 +149,16 @@ namespace melveLia.Math3D
         {
             [DebuggerStepThrough]
             get {
-                float sqx = 2 * X;
-                float sqy = 2 * Y;
-                float sqz = 2 * Z;
-                float xz = sqx * W;
-                float yw = sqz * W;
-                float xx = sqx * X;
-                float yx = sqy * X;
-                float zy = sqz * Y;
-                float yz = sqz * Z;
-                return new Point3D(yx - yw, 1 - (xx + yz), zy + xz);
+                float x2 = 2 * X;
+                float y2 = 2 * Y;
+                float z2 = 2 * Z;
+                float xw = x2 * W;
+                float zw = z2 * W;
+                float xx = x2 * X;
+                float xy = y2 * X;
+                float yz = z2 * Y;
+                float zz = z2 * Z;
+                return new Point3D(xy - zw, 1 - (xx + zz), yz + xw);
             }
         } //prop
 
@@ -170,16 +170,16 @@ namespace melveLia.Math3D
         {
             [DebuggerStepThrough]
             get {
-                float sqx = 2 * X;
-                float sqy = 2 * Y;
-                float sqz = 2 * Z;
-                float xz = sqx * W;
-                float xw = sqy * W;
-                float xx = sqx * X;
-                float zx = sqz * X;
-                float yy = sqy * Y;
-                float yz = sqz * Y;
-                return new Point3D(zx + xw, yz - xz, 1 - (xx + yy));
+                float x2 = 2 * X;
+                float y2 = 2 * Y;
+                float z2 = 2 * Z;
+                float xw = x2 * W;
+                float yw = y2 * W;
+                float xx = x2 * X;
+                float xz = z2 * X;
+                float yy = y2 * Y;
+                float yz = z2 * Y;
+                return new Point3D(xz + yw, yz - xw, 1 - (xx + yy));
             }
         } //prop
 
@@ -478,15 +478,15 @@ namespace melveLia.Math3D
         {
             float cy = (float)Math.Cos(yaw / 2);
             float sy = (float)Math.Sin(yaw / 2);
-            float cy2 = (float)Math.Cos(roll / 2);
-            float sy2 = (float)Math.Sin(roll / 2);
+            float cr = (float)Math.Cos(roll / 2);
+            float sr = (float)Math.Sin(roll / 2);
             float cp = (float)Math.Cos(pitch / 2);
             float sp = (float)Math.Sin(pitch / 2);
 
-            float w = cy * cy2 * cp - sy * sy2 * sp;
-            float x = sy * sy2 * cp + cy * cy2 * sp;
-            float y = sy * cy2 * cp + cy * sy2 * sp;
-            float z = cy * sy2 * cp - sy * cy2 * sp;
+            float w = cy * cr * cp - sy * sr * sp;
+            float x = sy * sr * cp + cy * cr * sp;
+            float y = sy * cr * cp + cy * sr * sp;
+            float z = cy * sr * cp - sy * cr * sp;
 
             return new Quaternion(w, x, y, z);
         } //ctor
@@ -603,9 +603,9 @@ namespace melveLia.Math3D
                                        Quaternion q, double scale, bool useShortestPath)
         {
             double t = 2.0 * scale * (1.0 - scale);
-            Quaternion qls = Slerp(p, q, scale, useShortestPath);
-            Quaternion slerp = Slerp(a, b, scale);
-            return Slerp(qls, slerp, t);
+            Quaternion outer = Slerp(p, q, scale, useShortestPath);
+            Quaternion inner = Slerp(a, b, scale);
+            return Slerp(outer, inner, t);
         }
 
         public static Quaternion Squad(Quaternion p, Quaternion a, Quaternion b,
@@ -622,8 +622,7 @@ namespace melveLia.Math3D
         /// </summary>
         public static Quaternion Rotate(Quaternion point, Quaternion rotation)
         { // rotate point by rotation
-            Quaternion res = rotation * point * rotation.Conjugate;
-            return res;
+            return rotation * point * rotation.Conjugate;
         }
 
         /// <summary>
@@ -736,11 +735,11 @@ namespace melveLia.Math3D
         /// </summary>
         public void GetAxisAngle(out Point3D axis, out float angle)
         {
-            double tec = X * X + Y * Y + Z * Z;
-            if (tec > 0)
+            double lengthSquared = X * X + Y * Y + Z * Z;
+            if (lengthSquared > 0)
             {
                 angle = 2 * (float)Math.Acos(W);
-                double rl = 1.0 / Math.Sqrt(tec);
+                double rl = 1.0 / Math.Sqrt(lengthSquared);
                 axis = new Point3D((float)(X * rl), (float)(Y * rl), (float)(Z * rl));
             }
             else
