@@ -1103,10 +1103,7 @@ namespace melveLia.Math3D
         {
             // The result is built only from the quaternion, so this matrix's translation is not
             // carried over.
-            Quaternion q = Quaternion.FromRotationMatrix(this);
-            Matrix4 rot = q.ToRotationMatrix4();
-
-            return rot;
+            return Quaternion.FromRotationMatrix(this).ToRotationMatrix4();
         }
 
         #endregion
@@ -2156,13 +2153,12 @@ namespace melveLia.Math3D
         public Point3D TransformAffinePoint3D(Point3D p)
         {
             // Uses rows 0-2 with column 3 as the translation and skips row 3 and the divide; for a
-            // matrix whose row 3 is (0,0,0,1) this matches TransformPoint. The third component is
-            // held in n but is the plain z.
+            // matrix whose row 3 is (0,0,0,1) this matches TransformPoint.
             float x = p.X * M[0, 0] + p.Y * M[0, 1] + p.Z * M[0, 2] + M[0, 3];
             float y = p.X * M[1, 0] + p.Y * M[1, 1] + p.Z * M[1, 2] + M[1, 3];
-            float n = p.X * M[2, 0] + p.Y * M[2, 1] + p.Z * M[2, 2] + M[2, 3];
+            float z = p.X * M[2, 0] + p.Y * M[2, 1] + p.Z * M[2, 2] + M[2, 3];
 
-            return new Point3D(x, y, n);
+            return new Point3D(x, y, z);
         }
 
         /// <summary>
@@ -2261,9 +2257,9 @@ namespace melveLia.Math3D
                     x = px * this.M[0, 0] + py * this.M[0, 1] + pz * this.M[0, 2] + pw * this.M[0, 3];
                     y = px * this.M[1, 0] + py * this.M[1, 1] + pz * this.M[1, 2] + pw * this.M[1, 3];
                     z = px * this.M[2, 0] + py * this.M[2, 1] + pz * this.M[2, 2] + pw * this.M[2, 3];
-                    float s = px * this.M[3, 0] + py * this.M[3, 1] + pz * this.M[3, 2] + pw * this.M[3, 3];
+                    float w = px * this.M[3, 0] + py * this.M[3, 1] + pz * this.M[3, 2] + pw * this.M[3, 3];
 
-                    return new Point4D(x, y, z, s);
+                    return new Point4D(x, y, z, w);
 
                 default:
                     // Reached only for an order value other than Append and Prepend, such as a
@@ -2662,7 +2658,7 @@ namespace melveLia.Math3D
         public static Matrix4 operator - (Matrix4 a, Matrix4 b)
         {
             // Subtraction is addition with b scaled by -1; both operands are left unchanged.
-            return Matrix4.Addition(a, b, (float)-1.0f);
+            return Matrix4.Addition(a, b, -1.0f);
         }
 
         /// <summary>
