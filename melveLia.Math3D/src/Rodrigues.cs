@@ -145,15 +145,14 @@ namespace melveLia.Math3D
         /// </summary>
         public void GetAxisAngle(out Point3D axis, out float angle)
         {
-            float test = Length;
-            angle = test;
+            float length = Length;
+            angle = length;
 
-            if (test < float.Epsilon)
+            if (length < float.Epsilon)
                 axis = Point3D.UnitX;
             else
             {
-                axis = (Point3D)this;
-                axis = axis / test;
+                axis = (Point3D)this / length;
             }
         } //toangleaxis
 
@@ -162,11 +161,11 @@ namespace melveLia.Math3D
         /// </summary>
         public static Rodrigues FromAxisAngle(Point3D axis, float angle)
         {
-            return (Rodrigues)(axis * angle);
+            return axis * angle;
         }
         public static Rodrigues FromAxisAngleInDeg(Point3D axis, float angle)
         {
-            return (Rodrigues)(axis * Deg2Rad(angle));
+            return axis * Deg2Rad(angle);
         }
 
         /// <summary>
@@ -186,20 +185,17 @@ namespace melveLia.Math3D
         /// </summary>
         public static Rodrigues FromRotationMatrix(Matrix4 matrix)
         {
-            Quaternion q = Quaternion.FromRotationMatrix(matrix);
-            return FromQuaternion(q);
+            return FromQuaternion(Quaternion.FromRotationMatrix(matrix));
         } //conv
 
         public static Rodrigues FromEulerAngles(float pitch, float yaw, float roll)
         {
-            Quaternion q = Quaternion.FromEulerAngles(pitch, yaw, roll);
-            return FromQuaternion(q);
+            return FromQuaternion(Quaternion.FromEulerAngles(pitch, yaw, roll));
         } //conv
 
         public static Rodrigues FromEulerAnglesInDeg(float pitch, float yaw, float roll)
         {
-            Quaternion q = Quaternion.FromEulerAnglesInDeg(pitch, yaw, roll);
-            return FromQuaternion(q);
+            return FromQuaternion(Quaternion.FromEulerAnglesInDeg(pitch, yaw, roll));
         } //conv
 
         /// <summary>
