@@ -131,8 +131,7 @@ namespace melveLia.Math3D {
 			// Normalised row, 0 at sensorPlaneTop and 1 at sensorPlaneBottom; with top -1, bottom
 			// 1 and Y 0 the result is 0.5. This row doubles as the readout time, which the caller
 			// can compare with the time it passed in.
-			float y = (rsd.SensorPoint.Y - sensorPlaneTop) / (sensorPlaneBottom - sensorPlaneTop);
-			return y;
+			return (rsd.SensorPoint.Y - sensorPlaneTop) / (sensorPlaneBottom - sensorPlaneTop);
 		}
 
 		/// <summary>
@@ -167,8 +166,8 @@ namespace melveLia.Math3D {
 											  Point3D velocityTranslation, Quaternion velocityRotation, Point3D velocityAnchor) {
 			// Wraps the motion parameters in a RollingShutterMatrixAtTime so that the delegate
 			// overload can evaluate the motion at any time it tries.
-			RollingShutterMatrixAtTime mtmo = new RollingShutterMatrixAtTime(velocityTranslation, velocityRotation, velocityAnchor, sensorSpeed);
-			return RollingShutterModelDistortion(mtmo.MatrixAtTime, modelToWorldMatrix, worldToSensorMatrix, sensorPlaneZ, sensorPlaneTop, sensorPlaneBottom, modelPoint);
+			RollingShutterMatrixAtTime motion = new RollingShutterMatrixAtTime(velocityTranslation, velocityRotation, velocityAnchor, sensorSpeed);
+			return RollingShutterModelDistortion(motion.MatrixAtTime, modelToWorldMatrix, worldToSensorMatrix, sensorPlaneZ, sensorPlaneTop, sensorPlaneBottom, modelPoint);
 		}
 
 		/// <summary>
@@ -308,16 +307,16 @@ namespace melveLia.Math3D {
 											  Point3D velocityTranslation, Quaternion velocityRotation, Point3D velocityAnchor) {
 			// Each point is solved independently, filling the result from the last index down; an
 			// empty array yields an empty result.
-			RsDistortion[] _Results = new RsDistortion[modelPoint.Length];
+			RsDistortion[] results = new RsDistortion[modelPoint.Length];
 			int index = modelPoint.Length;
 
 			while ( --index >= 0 ) {
-				_Results[index] = RollingShutterModelDistortion(modelToWorldMatrix, worldToSensorMatrix,
+				results[index] = RollingShutterModelDistortion(modelToWorldMatrix, worldToSensorMatrix,
 								  sensorPlaneZ, sensorPlaneTop, sensorPlaneBottom, sensorSpeed, modelPoint[index],
 								  velocityTranslation, velocityRotation, velocityAnchor);
 			}
 
-			return _Results;
+			return results;
 		}
 
 		/// <summary>

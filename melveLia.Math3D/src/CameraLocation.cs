@@ -301,13 +301,13 @@ namespace melveLia.Math3D {
 		public Matrix4 GetMatrix() {
 			// The base matrix comes from Projection.GimbalCameraMatrix, built from the location
 			// and the three angles.
-			Matrix4 _Matrix = Projection.GimbalCameraMatrix(this.Location, this.XAxisAngle, this.YAxisAngle, this.ZAxisAngle);
+			Matrix4 matrix = Projection.GimbalCameraMatrix(this.Location, this.XAxisAngle, this.YAxisAngle, this.ZAxisAngle);
 			if( this.AlternativeMatrix != null ) {
 				// The alternative matrix is the right-hand operand of the product. The result is
 				// kept only in the local variable, and no property is changed.
-				_Matrix *= this.AlternativeMatrix;
+				matrix *= this.AlternativeMatrix;
 			}
-			return _Matrix;
+			return matrix;
 		}
 
 

@@ -221,11 +221,11 @@ namespace melveLia.Math3D {
 				Point2D sumedvec = Point2D.Origin;
 				for ( int index = 0; index < count; index++ ) {
 					Point2D V = RotatePoint(sinF, cosF, fromPoints[index]);
-					Point2D PI = toPoints[index] - center2;
+					Point2D to_V = toPoints[index] - center2;
 					sumedvec += V;
 					V -= RotatePoint(sinF, cosF, center1);
 					denominator += V.LengthSquared;
-					numerator += PI.LengthSquared;
+					numerator += to_V.LengthSquared;
 				}
 
 				// Both sums must exceed float.Epsilon; otherwise the scale stays (1,1) and the

@@ -19,20 +19,20 @@ namespace melveLia.Math3D {
 		/// <param name="points">The data which will be transformed.</param>
 		/// <returns>The result.</returns>
 		public static Point3D[] TransformPoints(Matrix4 m, IEnumerable<Point3D> points) {
-			ArrayList _pVecs = new ArrayList();
+			ArrayList result = new ArrayList();
 			// A null or identity matrix skips the multiplication; either way a new array is
 			// returned.
 			if ( (m == null) || m.IsIdentity ) {
 				foreach ( Point3D p in points ) {
-					_pVecs.Add(p);
+					result.Add(p);
 				}
 			}
 			else {
 				foreach ( Point3D p in points ) {
-					_pVecs.Add(m * p);
+					result.Add(m * p);
 				}
 			}
-			return _pVecs.ToArray(typeof(Point3D)) as Point3D[];
+			return result.ToArray(typeof(Point3D)) as Point3D[];
 		}
 
 		public static Point2D[] ToPoint2D(IEnumerable<Point3D> points) {

@@ -159,8 +159,7 @@ namespace melveLia.Math3D
 				}
 				set
 				{
-					var rq = Quaternion.FromEulerAngles(value.X, value.Y, value.Z);
-					var rot = rq.ToRotationMatrix4();
+					var rot = Quaternion.FromEulerAngles(value.X, value.Y, value.Z).ToRotationMatrix4();
 					// Captured before the columns change; this is the pivot offset that the
 					// current translation column includes.
 					var translation = RotationTranslation;

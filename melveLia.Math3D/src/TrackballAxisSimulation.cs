@@ -133,21 +133,21 @@ namespace melveLia.Math3D {
 		/// <returns>The Z coordinate ( = X coordinate on axis tool)</returns>
 		private static float Projektion2Sphere(Point2D normLocation, float trackballRadius) {
 			// Distance of the point from the viewport centre, in normalised units.
-			double mLengthFromCenter = System.Math.Sqrt((double)(normLocation.X * normLocation.X + normLocation.Y * normLocation.Y));
+			double lengthFromCenter = System.Math.Sqrt(normLocation.X * normLocation.X + normLocation.Y * normLocation.Y);
 			// The threshold is the radius divided by the square root of two, the same value as
 			// midTrack below. Inside it the point is lifted onto the sphere; outside it, onto a
 			// hyperbola that keeps the height positive and decreasing far from the centre.
-			if ( mLengthFromCenter < (trackballRadius * 1.4142135623730951 / 2.0) ) {
+			if ( lengthFromCenter < (trackballRadius * 1.4142135623730951 / 2.0) ) {
 				// Sphere height sqrt(r² - d²); with r 0.8 and d 0 this is 0.8, the top of the
 				// ball.
-				return (float)(System.Math.Sqrt((double)(trackballRadius * trackballRadius - mLengthFromCenter * mLengthFromCenter)));
+				return (float)(System.Math.Sqrt(trackballRadius * trackballRadius - lengthFromCenter * lengthFromCenter));
 			}
 			else {
 				double midTrack = ( trackballRadius / System.Math.Sqrt(2.0) );
 				// midTrack² / d meets the sphere height exactly at the threshold: with r 0.8, both
 				// formulas give about 0.566 at d 0.566. A centred point only reaches this branch
 				// when the radius is zero or below, and then it divides by zero.
-				return (float)(midTrack * midTrack / mLengthFromCenter);
+				return (float)(midTrack * midTrack / lengthFromCenter);
 			}
 		}
 	}
