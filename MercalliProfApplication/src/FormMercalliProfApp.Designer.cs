@@ -131,7 +131,7 @@ namespace MercalliProfApplication
             this.pathologyChartSelector = new melveLia.MercalliUI.PathologyChartSelectorControl();
             this.pathologyChart = new melveLia.MercalliUI.PathologyChartControl();
             this.timeRuler = new melveLia.MercalliUI.TimeRulerControl();
-            this.timlineToomInButton = new ComponentFactory.Krypton.Toolkit.KryptonButton();
+            this.timelineZoomInButton = new ComponentFactory.Krypton.Toolkit.KryptonButton();
             this.timelineScrollBar = new melveLia.MedullaClr.MediaClr.Krypton.ScrollBarControl();
             this.kryptonWorkspaceCell3 = new ComponentFactory.Krypton.Workspace.KryptonWorkspaceCell();
             this.amaturePage = new ComponentFactory.Krypton.Navigator.KryptonPage();
@@ -1185,7 +1185,7 @@ namespace MercalliProfApplication
             this.viewerSplitContainer.Panel2.Controls.Add(this.pathologyChartSelector);
             this.viewerSplitContainer.Panel2.Controls.Add(this.timeRuler);
             this.viewerSplitContainer.Panel2.Controls.Add(this.pathologyChart);
-            this.viewerSplitContainer.Panel2.Controls.Add(this.timlineToomInButton);
+            this.viewerSplitContainer.Panel2.Controls.Add(this.timelineZoomInButton);
             this.viewerSplitContainer.Panel2.Controls.Add(this.timelineScrollBar);
             this.viewerSplitContainer.Size = new System.Drawing.Size(840, 600);
             this.viewerSplitContainer.SplitterDistance = 472;
@@ -1323,18 +1323,18 @@ namespace MercalliProfApplication
             this.timeRuler.Size = new System.Drawing.Size(797, 24);
             this.timeRuler.TabIndex = 0;
             // 
-            // timlineToomInButton
+            // timelineZoomInButton
             // 
-            this.timlineToomInButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.timlineToomInButton.ButtonStyle = ComponentFactory.Krypton.Toolkit.ButtonStyle.ButtonSpec;
-            this.timlineToomInButton.Location = new System.Drawing.Point(0, 107);
-            this.timlineToomInButton.Margin = new System.Windows.Forms.Padding(0);
-            this.timlineToomInButton.Name = "timlineToomInButton";
-            this.timlineToomInButton.Size = new System.Drawing.Size(18, 18);
-            this.timlineToomInButton.TabIndex = 4;
-            this.timlineToomInButton.Values.Image = global::MercalliProfApplication.Properties.Resources.ZoomIn16;
-            this.timlineToomInButton.Values.Text = "";
-            this.timlineToomInButton.Click += new System.EventHandler(this.timlineZoomInButton_Click);
+            this.timelineZoomInButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.timelineZoomInButton.ButtonStyle = ComponentFactory.Krypton.Toolkit.ButtonStyle.ButtonSpec;
+            this.timelineZoomInButton.Location = new System.Drawing.Point(0, 107);
+            this.timelineZoomInButton.Margin = new System.Windows.Forms.Padding(0);
+            this.timelineZoomInButton.Name = "timelineZoomInButton";
+            this.timelineZoomInButton.Size = new System.Drawing.Size(18, 18);
+            this.timelineZoomInButton.TabIndex = 4;
+            this.timelineZoomInButton.Values.Image = global::MercalliProfApplication.Properties.Resources.ZoomIn16;
+            this.timelineZoomInButton.Values.Text = "";
+            this.timelineZoomInButton.Click += new System.EventHandler(this.timelineZoomInButton_Click);
             // 
             // timelineScrollBar
             // 

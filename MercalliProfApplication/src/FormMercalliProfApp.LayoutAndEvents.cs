@@ -532,7 +532,7 @@ namespace MercalliProfApplication
             }
         }
 
-        private void timlineZoomInButton_Click(object sender, EventArgs e)
+        private void timelineZoomInButton_Click(object sender, EventArgs e)
         {
             TimelineZoomIn();
         }

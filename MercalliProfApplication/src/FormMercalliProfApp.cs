@@ -325,7 +325,7 @@ namespace MercalliProfApplication
         private MediaTranscodeServiceComponent mediaPreviewTranscodeService;
         private MediaTranscodeProgressComponent mediaPreviewTranscodeProgress;
 
-        private KRT.KryptonButton timlineToomInButton;
+        private KRT.KryptonButton timelineZoomInButton;
         private KRT.KryptonButton timelineZoomOutButton;
 
         /// <summary>

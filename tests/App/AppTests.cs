@@ -317,8 +317,8 @@ namespace tests.App {
 			Click("armaturesVisibleRibbonGroupCheckBox");
 			Assert.False(Field<ComponentFactory.Krypton.Workspace.KryptonWorkspaceCell>("kryptonWorkspaceCell3").Visible);
 
-			Click("timlineToomInButton");
-			Click("timlineToomInButton");
+			Click("timelineZoomInButton");
+			Click("timelineZoomInButton");
 			Assert.Equal(2.25, Field<TimeRulerControl>("timeRuler").NoniusScale);
 			Assert.Equal(2.25, chart.NoniusScale);
 			Click("timelineZoomOutButton");
