@@ -1062,7 +1062,7 @@ namespace MercalliProfApplication
             // exportMonolithicFileRibbonGroupCheckBox
             // 
             this.exportMonolithicFileRibbonGroupCheckBox.TextLine1 = "Separate Files";
-            this.exportMonolithicFileRibbonGroupCheckBox.Click += new System.EventHandler(this.exportSingleFilesRibbonGroupCheckBox_Click);
+            this.exportMonolithicFileRibbonGroupCheckBox.Click += new System.EventHandler(this.exportMonolithicFileRibbonGroupCheckBox_Click);
             // 
             // keepFileDateRibbonGroupCheckBox
             // 

@@ -63,11 +63,11 @@ private void exportRibbonGroupButton_Click(object sender, System.EventArgs e)
 
 
 #region RibbonCheckBox
-private void exportSingleFilesRibbonGroupCheckBox_Click(object sender, System.EventArgs e)
+private void exportMonolithicFileRibbonGroupCheckBox_Click(object sender, System.EventArgs e)
 {
   if (DisableNotifyCount == 0 && !DesignMode)
   {
-    melveLia.MedullaClr.Medulla.VerboseEvent("exportSingleFilesRibbonGroupCheckBox_Click");
+    melveLia.MedullaClr.Medulla.VerboseEvent("exportMonolithicFileRibbonGroupCheckBox_Click");
     // Only the monolithic check box is wired to this handler; single files are made while it is
     // clear.
     mediaTranscodeService.CreateSingleFiles = !exportMonolithicFileRibbonGroupCheckBox.Checked;
