@@ -198,12 +198,12 @@ namespace MercalliProfApplication
             viewHrzSplitRibbonGroupButton.Checked = splitscreen == MediaParam.MediaSplitscreenValue_LeftToRight;
             viewVrtSplitRibbonGroupButton.Checked = splitscreen == MediaParam.MediaSplitscreenValue_TopToBottom;
 
-            KryptonContextMenuItem[] mumenuItems = new KryptonContextMenuItem[] {
+            KryptonContextMenuItem[] menuItems = new KryptonContextMenuItem[] {
                 splitscreenResultContextMenuItem, splitscreenHorizontalContextMenuItem, splitscreenVerticalContextMenuItem,
                 splitscreenLeftContextMenuItem, splitscreenRightContextMenuItem, splitscreenTopContextMenuItem, splitscreenBottomContextMenuItem
             };
             Image image = null;
-            foreach (KryptonContextMenuItem item in mumenuItems)
+            foreach (KryptonContextMenuItem item in menuItems)
             {
                 // Every menu item Tag must hold a Guid, or the unboxing cast throws
                 // InvalidCastException; the items keep their checked state in step with the

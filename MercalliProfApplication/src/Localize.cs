@@ -29,17 +29,17 @@ namespace MercalliProfApplication {
       // and "zh" and "TW" give "zhTW". C# treats a null operand of + as an empty string, so a null
       // language or country never throws here. It only shortens the result: a null country with
       // "pt" gives "pt", which matches none of the four pairs below.
-      string cuttedWcenterSystemLanguage = twoLetterLanguageName + twoLetterCountryName;
+      string languageAndCountry = twoLetterLanguageName + twoLetterCountryName;
       // The compare ignores case under the invariant culture. This lets "zhCN", "ZHCN" and "zhcn"
       // all match, whatever case the two parts arrive in. It also keeps the result independent of
       // the current culture's casing rules.
-      if (string.Equals(cuttedWcenterSystemLanguage, "zhcn", System.StringComparison.InvariantCultureIgnoreCase)) return CreateTextArray_zhcn();
-      if (string.Equals(cuttedWcenterSystemLanguage, "zhtw", System.StringComparison.InvariantCultureIgnoreCase)) return CreateTextArray_zhtw();
-      if (string.Equals(cuttedWcenterSystemLanguage, "kokr", System.StringComparison.InvariantCultureIgnoreCase)) return CreateTextArray_kokr();
+      if (string.Equals(languageAndCountry, "zhcn", System.StringComparison.InvariantCultureIgnoreCase)) return CreateTextArray_zhcn();
+      if (string.Equals(languageAndCountry, "zhtw", System.StringComparison.InvariantCultureIgnoreCase)) return CreateTextArray_zhtw();
+      if (string.Equals(languageAndCountry, "kokr", System.StringComparison.InvariantCultureIgnoreCase)) return CreateTextArray_kokr();
       // These four pair tests must stay ahead of the plain language tests. If the "pt" test ran
       // first, a "ptBR" system would get the CreateTextArray_pt table and never reach
       // CreateTextArray_ptbr. The same goes for "zh" and "ko".
-      if (string.Equals(cuttedWcenterSystemLanguage, "ptbr", System.StringComparison.InvariantCultureIgnoreCase)) return CreateTextArray_ptbr();
+      if (string.Equals(languageAndCountry, "ptbr", System.StringComparison.InvariantCultureIgnoreCase)) return CreateTextArray_ptbr();
       // From here on only the language part counts and the country is ignored. For example, "en"
       // with "GB", "US" or no country at all gives the English table, and "de" with "AT" or "CH"
       // gives the German table.
@@ -67,7 +67,7 @@ namespace MercalliProfApplication {
       // both language and country were null or empty. Any non-empty part keeps this test false.
       // For example, an empty language with country "US" joins to "US" and falls through to
       // English below.
-      if (string.IsNullOrEmpty(cuttedWcenterSystemLanguage)) return CreateTextArray_NULL();
+      if (string.IsNullOrEmpty(languageAndCountry)) return CreateTextArray_NULL();
       // Any language not listed above gets English. For example, "sv" or "ru" with any country,
       // and a country-only value such as "US", all return CreateTextArray_en.
       return CreateTextArray_en();
