@@ -80,9 +80,8 @@ namespace MercalliProfApplication {
     /// </summary>
     private static string[] CreateTextArray_en() {
       // The length 102 must equal the highest getter index plus one, and it must be the same in
-      // every table and in the loop of CreateTextArray_NULL. A shorter array makes the last
-      // getters throw IndexOutOfRangeException. A slot left unassigned in a table of 102 is
-      // returned as null.
+      // every table. A shorter array makes the last getters throw IndexOutOfRangeException. A
+      // slot left unassigned in a table of 102 is returned as null.
       string[] result = new string[102];
       // The \r\n inside a text is a Windows line break that the control displays as a new line.
       // Each table places the break itself, so the break position can differ between languages for
@@ -1543,9 +1542,9 @@ namespace MercalliProfApplication {
     /// </summary>
     private static string[] CreateTextArray_NULL() {
       string[] result = new string[102];
-      // The bound 102 has to equal the array length above. Each slot i becomes its number between
-      // question marks, for example slot 7 gives "?7?" and slot 101 gives "?101?".
-      for(int i = 0; i < 102; i++) result[i] = string.Format("?{0}?", i);
+      // Each slot i becomes its number between question marks, for example slot 7 gives "?7?"
+      // and slot 101 gives "?101?".
+      for(int i = 0; i < result.Length; i++) result[i] = string.Format("?{0}?", i);
       return result;
     }
     /// <summary>
